@@ -44,7 +44,7 @@ namespace TraderPad.View
         private void EmotionListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             if (EmotionListBox.SelectedItem != null)
-                StrategyListBox.SelectedItem = StrategyListBox.SelectedItem;
+                EmotionListBox.SelectedItem = EmotionListBox.SelectedItem;
         }
 
 

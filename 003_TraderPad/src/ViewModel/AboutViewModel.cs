@@ -19,11 +19,12 @@ namespace TraderPad.ViewModel
             //License Info
             if (Instance.Instance.GetInstance().VerifyRegInfo() != RegInfoStatus.RegisterSuccessfully)
             {
-                _showBuyBtn = Visibility.Collapsed;
+                _showBuyBtn = Visibility.Visible;
                 _licenseInfo = "    软件未激活注册,请复制下右侧机器识别码发送邮件至示例工作室(sales@shop.example)获得注册码进行激活注册";
             }
             else
             {
+                _showBuyBtn = Visibility.Collapsed;
                 _licenseInfo = "    软件已激活注册,注册码:" + Instance.Instance.GetInstance().GetRegInfo() + ",如有任何问题或建议请发送邮件至示例工作室(sales@shop.example)";
             }
 

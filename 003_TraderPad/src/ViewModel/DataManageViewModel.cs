@@ -69,6 +69,63 @@ namespace TraderPad.ViewModel
         public RelayCommand UpdateEmotionCommand { get; private set; }
         #endregion
 
+        public DataManageViewModel()
+        {
+            journalEntities = new JournalEntities(App.CurrentNotebookConnString);
+            systemEntities = new SystemEntities(App.SystemConnString);
+
+            _notebooks = new ObservableCollection<TPNotebook>();
+            _currencyList = CultureInfo.GetCultures(CultureTypes.SpecificCultures).ToList();
+            _tagList = new ObservableCollection<Tag>();
+            _symbolList = new ObservableCollection<Symbol>();
+            _symbolTypes = journalEntities.SymbolType.ToList();
+            _tpImageList = new ObservableCollection<TPImage>();
+            _strategyList = new ObservableCollection<Strategy>();
+            _emotionList = new ObservableCollection<Emotion>();
+
+            ShowNotebookFunCommand = new RelayCommand(ShowNotebookFun);
+            ShowTagFunCommand = new RelayCommand(ShowTagFun);
+            ShowSymbolFunCommand = new RelayCommand(ShowSymbolFun);
+            ShowImageFunCommand = new RelayCommand(ShowImageFun);
+            ShowStrategyFunCommand = new RelayCommand(ShowStrategyFun);
+            ShowEmotionFunCommand = new RelayCommand(ShowEmotionFun);
+
+            NewNotebookCommand = new RelayCommand(NewNotebook);
+            ImportNotebookCommand = new RelayCommand(ImportNotebook);
+            SaveNotebookCommand = new RelayCommand(SaveNotebook, canSaveNotebook);
+            DeleteNotebookCommand = new RelayCommand(DeleteNotebook, hasNotebookSelect);
+            SetDefaultNotebookCommand = new RelayCommand(SetDefaultNotebook, hasNotebookSelect);
+            SetNotebookIconCommand = new RelayCommand(SetNotebookIcon);
+            SetNotebookPath = new RelayCommand(BrowseNotebookPath);
+
+            NewTagCommand = new RelayCommand(NewTag);
+            SaveTagCommand = new RelayCommand(SaveTag, canSaveTag);
+            DeleteTagCommand = new RelayCommand(DeleteTag, canDelTag);
+
+            NewSymbolCommand = new RelayCommand(NewSymbol);
+            SaveSymbolCommand = new RelayCommand(SaveSymbol, canSaveSymbol);
+            DeleteSymbolCommand = new RelayCommand(DeleteSymbol, canDelSymbol);
+            NewStrategyCommand = new RelayCommand(NewStrategy);
+            SaveStrategyCommand = new RelayCommand(SaveStrategy, canSaveStrategy);
+            DeleteStrategyCommand = new RelayCommand(DeleteStrategy, canDelStrategy);
+
+            EditImageCommand = new RelayCommand(EditImage, canDelImage);
+            DeleteImageCommand = new RelayCommand(DeleteImage, canDelImage);
+            RefreshImageListCommand = new RelayCommand(RefreshImageList);
+
+            NewEmotionCommand = new RelayCommand(NewEmotion);
+            SaveEmotionCommand = new RelayCommand(SaveEmotion, canSaveEmotion);
+            DeleteEmotionCommand = new RelayCommand(DeleteEmotion, canDelEmotion);
+            UpdateEmotionCommand = new RelayCommand(UpdateEmotionIcon);
+
+            refreshNotebookList();
+            GetTags();
+            GetSymbols();
+            GetStrategies();
+            GetEmotions();
+            RefreshImageList();
+        }
+
         #region Helper Methods
         private void refreshNotebookList()
         {

@@ -54,6 +54,45 @@ namespace TraderPad.ViewModel
 
         #endregion
 
+        public ExpressViewModel()
+        {
+            journalEntities = new JournalEntities(App.CurrentNotebookConnString);
+            _screenCaputre = new ScreenCaputre();
+            _screenCaputre.ScreenCaputred += onScreenCaputred;
+            _screenCaputre.ScreenCaputreCancelled += onScreenCaputreCancelled;
+            blurEffect = new BlurEffect();
+
+            _emotions = new ObservableCollection<Emotion>();
+            _strategyList = new ObservableCollection<Strategy>();
+            _symbols = new ObservableCollection<AutoTxtEntry>();
+            _TodayTradeList = new ObservableCollection<AppTransaction>();
+            _tpImageList = new ObservableCollection<TPImage>();
+            _tradePlanList = new ObservableCollection<TradePlan>();
+            _selectTradeSymbol = string.Empty;
+            _selectCloseOrderPrice = string.Empty;
+            _tradeComment = string.Empty;
+            _tradeOpenDirection = "Buy";
+            NewOpenOrder = new Order { DateTime = DateTime.Now };
+            NewCloseOrder = new Order { DateTime = DateTime.Now };
+            CurrentNewTrade = new Transaction();
+
+            AddTradeCommand = new RelayCommand(DoAddTrade);
+            ShowEmotionListCommand = new RelayCommand(DoShowEmotionList);
+            HideEmotionListCommand = new RelayCommand(DoHideEmotionList);
+            SaveTradeCommand = new RelayCommand(DoSaveTrade, CanSaveTrade);
+            CancelTradeCommand = new RelayCommand(DoCancelTrade);
+            ShowTodayListCommand = new RelayCommand(DoShowTodayList);
+            DeleteTransactionCommand = new RelayCommand(DoDeleteTransaction, DoDeleteTransactionCanExec);
+            ShowGalleryCommand = new RelayCommand(ShowGalleryBtn_Click);
+            HideGalleryMenuCommand = new RelayCommand(DoPhotoGalleryHide);
+            CaptureScreenCommand = new RelayCommand(CaptureScreenClick);
+            ImportImageCommand = new RelayCommand(ImportImageClick);
+            EditSelectImageCommand = new RelayCommand(EditSelectImageClick);
+            DeleteSelectImageCommand = new RelayCommand(DeleteSelectImageClick, DeleteSelectImageClickCanExec);
+            ShowPlanListCommand = new RelayCommand(ShowPlanList);
+            ShowPlanDetailCommand = new RelayCommand(() => ShowPlanDetail = SelectPlan != null);
+        }
+
         //  Trail
         public Visibility IsTrailVersion
         {
@@ -1085,7 +1124,7 @@ namespace TraderPad.ViewModel
         {
             WinMin();
             Thread.Sleep(100);
-            _screenCaputre.StartCaputre(TPimageDefaultDayGap, null);
+            _screenCaputre.StartCaputre(TPimageDefaultDayGap, _lastSize);
         }
 
         void ImportImageClick()

@@ -230,6 +230,11 @@ namespace TraderPad.ViewModel
         /// </summary>
         public JournalViewModel()
         {
+            _tradeDayList = new ObservableCollection<TradeDay>();
+            _transactionList = new ObservableCollection<AppTransaction>();
+            _tagList = new ObservableCollection<Tag>();
+            _linkedTagList = new ObservableCollection<Tag>();
+            _unusedtaglist = new ObservableCollection<Tag>();
             if (IsInDesignMode)
             {
                 // Code runs in Blend --> create design time data.
@@ -241,6 +246,8 @@ namespace TraderPad.ViewModel
                 _screenCaputre = new ScreenCaputre();
                 _screenCaputre.ScreenCaputred += new EventHandler<ScreenCaputredEventArgs>(onScreenCaputred);
                 _screenCaputre.ScreenCaputreCancelled += new EventHandler(onScreenCaputreCancelled);
+                RefreshTagList();
+                CalendarDate = DateTime.Today;
             }
 
             ShowCalendarViewCommand = new RelayCommand(() =>
@@ -2116,7 +2123,7 @@ namespace TraderPad.ViewModel
                 _unusedtaglist.Add(item);
             }
 
-            RaisePropertyChanged(LinkedTagListPropertyName);
+            RaisePropertyChanged(UnUsedTagListPropertyName);
         }
 
 

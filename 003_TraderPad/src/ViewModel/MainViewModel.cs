@@ -8,6 +8,13 @@ namespace TraderPad.ViewModel
     {
         private readonly JournalViewModel _journalViewModel;
 
+        public MainViewModel()
+        {
+            _journalViewModel = ViewModelLocator.JournalViewModelStatic;
+            HideAllPanels();
+            setButtonsEnable();
+        }
+
         public const string IsPlanBtnEnablePropertyName = "IsPlanBtnEnable";
         private bool _isPlanBtnEnable;
 

@@ -15,6 +15,20 @@ namespace TraderPad.ViewModel
         #region Properties
         TraderPad.Model.JournalEntities journalEntities;
         bool _isNewPlan;
+
+        public PlanViewModel()
+        {
+            journalEntities = new JournalEntities(App.CurrentNotebookConnString);
+            _tradePlans = new ObservableCollection<TradePlan>();
+            _labelList = new ObservableCollection<TPLabel>(journalEntities.TPLabel);
+            EditPlanCommand = new RelayCommand(EditPlan);
+            NewPlanCommand = new RelayCommand(NewPlan);
+            DeletePlanCommand = new RelayCommand(DeleteTradePlan, CanEditTradePlan);
+            SavePlanCommand = new RelayCommand(SaveTradePlan);
+            CancelEditPlanCommand = new RelayCommand(CancelTradePlanEditing);
+            FromDateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            ToDateTime = DateTime.Today;
+        }
       
         #region DateStart
 
@@ -216,7 +230,7 @@ namespace TraderPad.ViewModel
             {
                 _tradePlans.Add(new TradePlan(plan));
             }
-            RaisePropertyChanged("TradePlans");
+            RaisePropertyChanged(TradePlanListPropertyName);
         }
        
        

@@ -61,6 +61,28 @@ namespace TraderPad.ViewModel
 
         private JournalEntities journalEntities;
 
+        public RelayCommand CreateReportCommand { get; private set; }
+
+        public ReportViewModel()
+        {
+            journalEntities = new JournalEntities(App.CurrentNotebookConnString);
+            CreateReportCommand = new RelayCommand(CreateReport);
+        }
+
+        private void CreateReport()
+        {
+            RenderingPanelVisibility = Visibility.Visible;
+            FillReportField();
+            initAccountChart();
+            var c1Report = new C1.C1Report.C1Report();
+            c1Report.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LoadReportName), "TraderTransactionStatisticalReport");
+            c1Report.StartReport += c1Report_StartReport;
+            c1Report.PrintSection += c1Report_PrintSection;
+            c1Report.Render();
+            ReportDocument = c1Report.FixedDocumentSequence;
+            RenderingPanelVisibility = Visibility.Collapsed;
+        }
+
         public struct Chart002DataItem
         {
             public DateTime TradeDate { get; set; }
