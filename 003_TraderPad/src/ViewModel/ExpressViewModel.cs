@@ -57,9 +57,6 @@ namespace TraderPad.ViewModel
         public ExpressViewModel()
         {
             journalEntities = new JournalEntities(App.CurrentNotebookConnString);
-            _screenCaputre = new ScreenCaputre();
-            _screenCaputre.ScreenCaputred += onScreenCaputred;
-            _screenCaputre.ScreenCaputreCancelled += onScreenCaputreCancelled;
             blurEffect = new BlurEffect();
 
             _emotions = new ObservableCollection<Emotion>();
@@ -1124,7 +1121,7 @@ namespace TraderPad.ViewModel
         {
             WinMin();
             Thread.Sleep(100);
-            _screenCaputre.StartCaputre(TPimageDefaultDayGap, _lastSize);
+            _screenCaputre.StartCaputre(TPimageDefaultDayGap, null);
         }
 
         void ImportImageClick()
