@@ -1,7 +1,6 @@
 // Stand-in for ComponentOne's C1.WPF.C1Chart.Extended (commercial, not served by any registry): in place of the chart
 // engine's rendering, draws each series of a ChartData as a plain line across the chart's area.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
