@@ -34,6 +34,19 @@ namespace TraderPad.View {
     TPImage _tpImage;
 
     #region CTOR
+    public VisMarkerView() {
+      InitializeComponent();
+      fontFamilies = Fonts.SystemFontFamilies.OrderBy(f => f.Source).ToList();
+      TextFontCombox.ItemsSource = fontFamilies;
+      // in the order ToolsList_SelectionChanged and BorderThinknessCombox_SelectionChanged switch on
+      ToolsList.ItemsSource = new[] { ToolType.PolyLine, ToolType.Rectangle, ToolType.Ellipse, ToolType.DimensionLine, ToolType.Arrow };
+      BorderThinknessCombox.ItemsSource = new[] { 0, 1, 2, 3, 5, 8 };
+      SourceInitialized += Window_SourceInitialized;
+      BorderThinknessCombox.SelectionChanged += BorderThinknessCombox_SelectionChanged;
+      TextFontCombox.SelectionChanged += TextFontCombox_SelectionChanged;
+      OpacitySlider.ValueChanged += OpacitySlider_ValueChanged;
+      FillColorPicker.SelectedColorChanged += FillColorPicker_SelectedColorChanged;
+    }
     public void EditImage(TPImage originalTPImage) {
       _tpImage = originalTPImage;
       ImageDescriptionTextBox.Text = _tpImage.Description;

@@ -1085,7 +1085,13 @@ namespace TraderPad.ViewModel
         {
             WinMin();
             Thread.Sleep(100);
-            _screenCaputre.StartCaputre(TPimageDefaultDayGap, null);
+            if (_screenCaputre == null)
+            {
+                _screenCaputre = new ScreenCaputre();
+                _screenCaputre.ScreenCaputred += onScreenCaputred;
+                _screenCaputre.ScreenCaputreCancelled += onScreenCaputreCancelled;
+            }
+            _screenCaputre.StartCaputre(TPimageDefaultDayGap, _lastSize);
         }
 
         void ImportImageClick()
