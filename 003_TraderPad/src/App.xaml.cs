@@ -146,7 +146,7 @@ namespace TraderPad
                         CurrentNotebookConnString = entityStringBuilder.ConnectionString;
 
                         // 更新系统数据库
-                        var defaultNotebook = systemEntities.Notebooks.Where( notebook => notebook.Path == Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Properties.Settings.Default.DefaultDataFolder
+                        var defaultNotebook = systemEntities.Notebooks.Where( notebook => notebook.Path == Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder
                             && notebook.Name == "journalA" ).FirstOrDefault();
                         if(defaultNotebook == null)
                         {

@@ -14,7 +14,7 @@ namespace TraderPad.Model
             TheNotebook.Path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             TheNotebook.PropertyChanged += (s, e) => RaisePropertyChanged(e.PropertyName);
             TheNotebook.NotebookID = -1;
-            m_notebookIcon = ImageManager.imageToByteArray(Resources.DefaultBookIcon);
+            m_notebookIcon = ImageManager.imageToByteArray(Properties.Resources.DefaultBookIcon);
             m_notebookCulture = Thread.CurrentThread.CurrentCulture;
             m_notebookPWD = string.Empty;
             m_isDefaultNotebook = false;
