@@ -36,3 +36,7 @@ namespace TraderPad.Helper
 namespace SystemInformation
 {
 }
+
+namespace TraderPad.Resources
+{
+}
