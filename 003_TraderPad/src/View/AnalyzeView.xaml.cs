@@ -16,5 +16,15 @@ namespace TraderPad.View
         {
             InitializeComponent();
         }
+
+        private void AnalyzeSettingBtn_Click(object sender, RoutedEventArgs e)
+        {
+            VisualStateManager.GoToElementState(LayoutRoot, "ShowPanel", true);
+        }
+
+        private void OkBtn_Click(object sender, RoutedEventArgs e)
+        {
+            VisualStateManager.GoToElementState(LayoutRoot, "HidePanel", true);
+        }
     }
 }
