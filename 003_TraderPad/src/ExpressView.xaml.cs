@@ -32,6 +32,25 @@ namespace TraderPad
         private Sparkle autoUpdate;
 
         #endregion
+
+        public ExpressView()
+        {
+            loadDefaultLanguage();
+            InitializeComponent();
+            var location = Properties.Settings.Default.ExpressLocation;
+            if (!location.IsEmpty)
+            {
+                Left = location.Left;
+                Top = location.Top;
+            }
+            MouseMove += Window_MouseMove;
+            Closing += MainWindow_Closing;
+            journalEntities = new JournalEntities(App.CurrentNotebookConnString);
+            autoUpdate = new Sparkle(Properties.Settings.Default.AppcastUrl);
+            autoUpdate.updateDetected += autoUpdate_updateDetected;
+            if (Properties.Settings.Default.AppcastUrl.Length > 0)
+                autoUpdate.CheckForUpdateAsync();
+        }
         #region Auto Update
         /// <summary>
         /// autoUpdate_updateDetected

@@ -105,5 +105,14 @@ namespace TraderPad.Properties {
                 this["UserDeactiveString"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string AppcastUrl {
+            get {
+                return ((string)(this["AppcastUrl"]));
+            }
+        }
     }
 }
