@@ -20,10 +20,12 @@ namespace TraderPad
     {
         public static string    SystemConnString;
         public static string    CurrentNotebookConnString;
+        public static int       IsBuyVersion;
         static App()
         {
             // 这是初始化应用程序
             LicenseManager.Validate(typeof(TraderPad.Model.Licensing.AppLicenseProvider));
+            IsBuyVersion = 1;
             try
             {
                 DispatcherHelper.Initialize();
@@ -75,10 +77,10 @@ namespace TraderPad
                 var connString = string.Format("Data Source={0};file mode = Read Only; Persist Security Info = False",
                     Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Settings.Default.DefaultDataFolder + @"system.sdf");
 
-                var oldSqlConnectionStringBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder(connString);
+                var oldSqlConnectionStringBuilder = new System.Data.SqlServerCe.SqlCeConnectionStringBuilder(connString);
                 var entityStringBuilder = new System.Data.EntityClient.EntityConnectionStringBuilder
                 {
-                    Provider = "System.Data.SqlClient",
+                    Provider = "System.Data.SqlServerCe.4.0",
                     ProviderConnectionString = oldSqlConnectionStringBuilder.ToString(),
                     Metadata = @"res://TraderPad/Model.SystemModel.csdl|res://TraderPad/Model.SystemModel.ssdl|res://TraderPad/Model.SystemModel.msl"
                 };
@@ -101,16 +103,16 @@ namespace TraderPad
                     var getdefaultNotebook
                         = systemEntities.Notebooks.Where( notebook => notebook.NotebookID == Settings.Default.DefaultNoteBookId ).FirstOrDefault();
 
-                    if(getdefaultNotebook != null && System.IO.File.Exists( getdefaultNotebook.Path + @"\" + getdefaultNotebook.Name + ".sdf" )) // 用该section中原来的数据库文件
+                    if(getdefaultNotebook != null && System.IO.File.Exists( getdefaultNotebook.Path + @"\" + getdefaultNotebook.Name + ".tpb" )) // 用该section中原来的数据库文件
                     {
-                        var connString = string.Format( "Data Source={0};Password={1}", getdefaultNotebook.Path + @"\" + getdefaultNotebook.Name + ".sdf",
+                        var connString = string.Format( "Data Source={0};Password={1}", getdefaultNotebook.Path + @"\" + getdefaultNotebook.Name + ".tpb",
                             getdefaultNotebook.Password == null ? "" : getdefaultNotebook.Password );
 
-                        var sqlServerCeConnectionStringBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder( connString );
+                        var sqlServerCeConnectionStringBuilder = new System.Data.SqlServerCe.SqlCeConnectionStringBuilder( connString );
 
                         var entityStringBuilder = new System.Data.EntityClient.EntityConnectionStringBuilder
                         {
-                            Provider = "System.Data.SqlClient",
+                            Provider = "System.Data.SqlServerCe.4.0",
                             ProviderConnectionString = sqlServerCeConnectionStringBuilder.ToString(),
                             Metadata = @"res://TraderPad/Model.JournalModel.csdl|res://TraderPad/Model.JournalModel.ssdl|res://TraderPad/Model.JournalModel.msl"
                         };
@@ -121,24 +123,24 @@ namespace TraderPad
                     else
                     {
                         // 新建一个数据库文件，因为以前的被删除了
-                        var databaseFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Settings.Default.DefaultDataFolder + @"journalA.sdf";
+                        var databaseFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Settings.Default.DefaultDataFolder + @"journalA.tpb";
                         if(!System.IO.File.Exists( databaseFile ))
                         {
                             if(!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Settings.Default.DefaultDataFolder))
                             {
                                 System.IO.Directory.CreateDirectory( Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder );
                             }
-                            System.IO.File.Copy( Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ) + Settings.Default.DefaultDataFolder + @"journalA.sdf",
-                                Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder + @"journalA.sdf" );
+                            System.IO.File.Copy( Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ) + Settings.Default.DefaultDataFolder + @"journalA.tpb",
+                                Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder + @"journalA.tpb" );
                         }
 
-                        var connString = string.Format( "Data Source={0};Password={1}", Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder + @"journalA.sdf", "" );
+                        var connString = string.Format( "Data Source={0};Password={1}", Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder + @"journalA.tpb", "" );
 
-                        var sqlServerCeConnectionStringBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder( connString );
+                        var sqlServerCeConnectionStringBuilder = new System.Data.SqlServerCe.SqlCeConnectionStringBuilder( connString );
 
                         var entityStringBuilder = new System.Data.EntityClient.EntityConnectionStringBuilder
                         {
-                            Provider = "System.Data.SqlClient",
+                            Provider = "System.Data.SqlServerCe.4.0",
                             ProviderConnectionString = sqlServerCeConnectionStringBuilder.ToString(),
                             Metadata = @"res://TraderPad/Model.JournalModel.csdl|res://TraderPad/Model.JournalModel.ssdl|res://TraderPad/Model.JournalModel.msl"
                         };
@@ -158,6 +160,7 @@ namespace TraderPad
                             systemEntities.Notebooks.AddObject( newDefaultNotebook );
                             systemEntities.SaveChanges();
                             Settings.Default.DefaultNoteBookId = newDefaultNotebook.NotebookID;
+                            Settings.Default.Save();
                         }
 
 

@@ -39,7 +39,7 @@ namespace TraderPad.Tests
         [Fact]
         public void SeededNotebookGivesAccountWithItsCurrency()
         {
-            using (var conn = new EntityConnection(NotebookConnString(CopyOf("journalA.sdf"))))
+            using (var conn = new EntityConnection(NotebookConnString(CopyOf("journalA.tpb"))))
             {
                 conn.Open();
                 var cmd = conn.CreateCommand();

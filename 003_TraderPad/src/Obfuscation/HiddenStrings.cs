@@ -30,3 +30,44 @@ namespace Access.Handy
         internal static string PlaceKeyWordHere(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
     }
 }
+
+namespace eTayS3GKPa1IAl8oRg
+{
+    internal static class eSULUSanMQBSRo6jhj
+    {
+        internal static RuntimeTypeHandle e53w34m968awCm9P85taUZe(int token) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(token); }
+    }
+}
+
+/*
+ * The protection runtime's host, which the trial checkers report to once a limit is reached. It is
+ * not part of this build: asking for it throws, and the checkers' calls stop there.
+ */
+namespace ePbjMxX9IeP65Y4wVR
+{
+    internal static class eMXMhxRSvRSORHCuZR
+    {
+        internal static eMXMhxRSvRSORHCuZR.Host ekEc3vbdC() { throw new InvalidOperationException("The protection host is not in this build."); }
+
+        internal abstract class Host
+        {
+            internal abstract void e9errj57L(eqrd1WeI9prH5gU4E0.ehIg4TculnwnOO6W4P listener);
+            internal abstract eP11lviHR644Vwi6wb.eXpechwTgHYMx56Foe e3edshbKi();
+            internal abstract object ehChDdpJS();
+            internal abstract void e4YwsCSaT(object selection);
+            internal abstract void eM6Cg0WBQ(object selection);
+            internal abstract void ewdlnWXja(int daysUsed);
+            internal abstract void eFdVZ1B2V(int runsUsed);
+        }
+    }
+}
+
+namespace eqrd1WeI9prH5gU4E0
+{
+    internal enum ehIg4TculnwnOO6W4P { }
+}
+
+namespace eP11lviHR644Vwi6wb
+{
+    internal enum eXpechwTgHYMx56Foe { }
+}

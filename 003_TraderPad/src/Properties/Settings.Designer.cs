@@ -114,5 +114,23 @@ namespace TraderPad.Properties {
                 return ((string)(this["AppcastUrl"]));
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BuyUrl {
+            get {
+                return ((string)(this["BuyUrl"]));
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("\\")]
+        public string LicenceFolder {
+            get {
+                return ((string)(this["LicenceFolder"]));
+            }
+        }
     }
 }

@@ -1,0 +1,218 @@
+/*
+ * The members that the other parts of this provider call and that none of them holds, joined to
+ * their twins: the record type the checkers hold is LicenseRecord, the key list the messages use is
+ * LicenseStrings, and the settings' numbered ints, date and lists are the names the .3 parser and
+ * the checkers use (the .2 part numbers the ints in the parser's order: Number04 is the day limit,
+ * Number07 the run limit). The validation routine fails closed: a licence is granted only when the
+ * stored blob passes the signature check, and every failure shows LockForm with its message.
+ */
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Xml;
+
+namespace ePB0TESIUyStulThXk
+{
+	internal partial class e1LdgrYOKaZdOZ8uaF
+	{
+		internal static readonly object ep2ktjPIRo = new object();
+		internal static readonly object eAxk0R9pcX = new object();
+		private static readonly object LicenseLock = new object();
+		private static bool emokJr4oaI;
+
+		// Registry product key and licence file name: hidden strings of the obfuscated build.
+		internal static string epRkyodKWX { get { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(epRkyodKWX)); } }
+		internal static string esfkYr94j1 { get { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(esfkYr94j1)); } }
+
+		// The machine readers: every twin builds its WMI query from the hidden table.
+		internal static string eITFAtXqT() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(eITFAtXqT)); }
+		internal static string eKRdeJk5i() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(eKRdeJk5i)); }
+		internal static string evoVc6stt() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(evoVc6stt)); }
+		internal static string expK40byv() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(expK40byv)); }
+		internal static string eUNru5hfE() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(eUNru5hfE)); }
+		internal static string em5xkOZR8() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(em5xkOZR8)); }
+
+		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+		{
+			if (emokJr4oaI)
+				return new e6MBCZ34YXQVFk8j4O(this, "");
+			emokJr4oaI = true;
+			lock (LicenseLock)
+			{
+				License license = eCGSveUhV(context, type, instance, allowExceptions, false, false, false, "", "", null, false, false, false);
+				emokJr4oaI = false;
+				return license;
+			}
+		}
+
+		internal License eCGSveUhV(LicenseContext context, Type type, object instance, bool allowExceptions, bool e, bool i, bool o, string p, string s, object t, bool u, bool v, bool w)
+		{
+			string message;
+			try
+			{
+				eaRcMjl8dDA2GcYaOg settings = new eaRcMjl8dDA2GcYaOg();
+				string path = Path.Combine(Path.GetDirectoryName(type.Assembly.Location), esfkYr94j1);
+				byte[] blob = File.ReadAllBytes(path);
+				if (settings.Verify(blob) && settings.eqv82WI1g(blob))
+					return new e6MBCZ34YXQVFk8j4O(instance, Convert.ToBase64String(blob));
+				message = settings.eRcZrRYAM;
+			}
+			catch (Exception ex)
+			{
+				message = ex.Message;
+			}
+			ShowMessage(message);
+			if (allowExceptions)
+				throw new LicenseException(type, instance, message);
+			return null;
+		}
+
+		internal static void ShowMessage(string message)
+		{
+			TraderPad.LockForm.ShowMessage(message);
+		}
+
+		internal static bool eS2NNABcM()
+		{
+			return false;
+		}
+
+		internal static object ebB1ev4PQ(string xml)
+		{
+			eFjUuI1fZbGn6Xe1ge key = new eFjUuI1fZbGn6Xe1ge();
+			key.FromXmlString(xml);
+			return key;
+		}
+
+		internal static bool eNwX4NUJK(object key, byte[] data, byte[] signature)
+		{
+			using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+			{
+				rsa.ImportParameters(((RSA)key).ExportParameters(false));
+				return rsa.VerifyData(data, new SHA1CryptoServiceProvider(), signature);
+			}
+		}
+
+		internal static void e5tW25j68(string folder, string fileName, string payload)
+		{
+			byte[] bytes = System.Text.Encoding.Unicode.GetBytes(payload);
+			using (FileStream fileStream = new FileStream(Path.Combine(folder, fileName), FileMode.Create, FileAccess.ReadWrite))
+				fileStream.Write(bytes, 0, bytes.Length);
+		}
+
+		[DllImport("user32.dll", EntryPoint = "EnableWindow")]
+		internal static extern bool eLh7gIGYG(IntPtr window, bool enable);
+
+		[DllImport("kernel32.dll", EntryPoint = "TerminateProcess")]
+		internal static extern bool eahCRPDVM(IntPtr process, uint exitCode);
+
+		[DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess")]
+		internal static extern IntPtr eIqmwoKeS();
+
+		internal delegate void e7BP3PVwhdXIwVUirr(object sender, e63QIAnb1j5qk4emBV e);
+
+		internal class e2wYSroJwkaUHVbeVO : LicenseRecord
+		{
+			internal DateTime eJGtPLSy4 { get { return StartDate; } set { StartDate = value; } }
+			internal DateTime ewIh4yxr7 { get { return EndDate; } set { EndDate = value; } }
+			internal int eE4nCSh6H { get { return Count; } set { Count = value; } }
+			internal int ermMvTgPC { get { return SecondNumber; } set { SecondNumber = value; } }
+
+			internal string eo6foSAlT(byte[] key, byte[] iv)
+			{
+				return Save(key, iv);
+			}
+		}
+
+		internal static class eqeqXZO7kCKmb7Nr8N
+		{
+			internal static string ejGkMmwep { get { return LicenseStrings.Entry01; } }
+			internal static string ejXISJbYU { get { return LicenseStrings.Entry04; } }
+			internal static string eE4nCSh6H { get { return LicenseStrings.Entry14; } }
+			internal static string eCGSveUhV { get { return LicenseStrings.Entry15; } }
+			internal static string eObuDyymk { get { return LicenseStrings.Entry16; } }
+			internal static string eJr4Bmfhv { get { return LicenseStrings.Entry17; } }
+			internal static string eS2NNABcM { get { return LicenseStrings.Entry18; } }
+			internal static string eddOhBKy1 { get { return LicenseStrings.Entry19; } }
+			internal static string eIqmwoKeS { get { return LicenseStrings.Entry24; } }
+			internal static string eEbYX5hIh { get { return LicenseStrings.Entry25; } }
+		}
+
+		private sealed partial class eaRcMjl8dDA2GcYaOg
+		{
+			internal bool e8YJ4v11U, ermMvTgPC, eJGtPLSy4, ewIh4yxr7, eDlGovqbm, eCGSveUhV, eObuDyymk, eJr4Bmfhv, eddOhBKy1, eLh7gIGYG, euyL6rM4V, eS2NNABcM, eahCRPDVM, eIqmwoKeS, eEbYX5hIh, eTHE6Y1CY, e76DWGAmW, ebB1ev4PQ, elegOTDrg, ea9QQtBlc, et9RduKDk, eD990wBXA, ejdBbVKSq, eKRdeJk5i, expK40byv, evoVc6stt, eUIchO19g, eA4ioS6QB, eqEa0cGaQ, eITFAtXqT, em5xkOZR8, eUNru5hfE, eJM6awGL9, eA15rEFZM, exgAt6Uur, eN22KI6PM, e1Wlo0scy;
+			internal string eE4nCSh6H, easTm7MR0, eMcysLie9, eIUpDmwHD, ef8wviSTx, eRcZrRYAM, eN5zhKZKd, eYMkq6Rsxj, eMtkkJGWdR, eTDk8DDMFc, eOykILVTZm, e6GkHrdktM, eKUk3ZGWDp, e20kfdvGQ7;
+
+			internal int eOIP5BHIp { get { return Number01; } set { Number01 = value; } }
+			internal int ek7bZLhDR { get { return Number02; } set { Number02 = value; } }
+			internal int e5tW25j68 { get { return Number03; } set { Number03 = value; } }
+			internal int eNwX4NUJK { get { return Number04; } set { Number04 = value; } }
+			internal int ewXULU4g8 { get { return Number05; } set { Number05 = value; } }
+			internal int e7vv1f1yU { get { return Number06; } set { Number06 = value; } }
+			internal int e8UjY6ekk { get { return Number07; } set { Number07 = value; } }
+			internal int eyLoyPPRV { get { return Number08; } set { Number08 = value; } }
+			internal DateTime eiJe8DUNn { get { return NextDate; } set { NextDate = value; } }
+			internal Hashtable eHckslBQjA { get { return Table; } }
+			internal ArrayList eM60wDqtd { get { return Items; } }
+		}
+
+		/// <summary>One part of an RSA key, kept as its big-endian bytes.</summary>
+		internal class eKoG1jhoWCVtk05cdT
+		{
+			private readonly byte[] bytes;
+
+			internal eKoG1jhoWCVtk05cdT(byte[] value)
+			{
+				bytes = value;
+			}
+
+			internal byte[] GetBytes()
+			{
+				return (byte[])bytes.Clone();
+			}
+		}
+
+		internal partial class eFjUuI1fZbGn6Xe1ge
+		{
+			public override void ImportParameters(RSAParameters parameters)
+			{
+				eDcn1anDl = new eKoG1jhoWCVtk05cdT(parameters.Modulus);
+				enJMkMJlS = new eKoG1jhoWCVtk05cdT(parameters.Exponent);
+				ejvgVrknL = parameters.P != null ? new eKoG1jhoWCVtk05cdT(parameters.P) : null;
+				eQc296SRY = parameters.Q != null ? new eKoG1jhoWCVtk05cdT(parameters.Q) : null;
+				enIw2e6fs = parameters.DP != null ? new eKoG1jhoWCVtk05cdT(parameters.DP) : null;
+				eQ4YQlSK0 = parameters.DQ != null ? new eKoG1jhoWCVtk05cdT(parameters.DQ) : null;
+				ep3muplRI = parameters.InverseQ != null ? new eKoG1jhoWCVtk05cdT(parameters.InverseQ) : null;
+				eKdPpVyP7 = parameters.D != null ? new eKoG1jhoWCVtk05cdT(parameters.D) : null;
+			}
+
+			public override RSAParameters ExportParameters(bool includePrivateParameters)
+			{
+				RSAParameters result = new RSAParameters();
+				result.Modulus = eDcn1anDl.GetBytes();
+				result.Exponent = enJMkMJlS.GetBytes();
+				if (includePrivateParameters)
+				{
+					result.P = ejvgVrknL.GetBytes();
+					result.Q = eQc296SRY.GetBytes();
+					result.DP = enIw2e6fs.GetBytes();
+					result.DQ = eQ4YQlSK0.GetBytes();
+					result.InverseQ = ep3muplRI.GetBytes();
+					result.D = eKdPpVyP7.GetBytes();
+				}
+				return result;
+			}
+
+			private bool ePZDKXcAA(XmlReader reader, string elementName, string expectedName, ref eKoG1jhoWCVtk05cdT target)
+			{
+				if (string.Compare(elementName, expectedName, true) != 0)
+					return false;
+				target = new eKoG1jhoWCVtk05cdT(Convert.FromBase64String(reader.ReadString()));
+				return true;
+			}
+		}
+	}
+}
