@@ -71,3 +71,13 @@ namespace eP11lviHR644Vwi6wb
 {
     internal enum eXpechwTgHYMx56Foe { }
 }
+
+namespace Protection
+{
+    internal static class Runtime
+    {
+        internal static string GetString(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+
+        internal static bool IsSet(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+    }
+}

@@ -21,7 +21,7 @@ namespace Licensing
     public override  System.ComponentModel.License  GetLicense(System.ComponentModel.LicenseContext  e,System.Type  o,System.Object  ad,bool  ae)
                                  {if(emokJr4oaI){return new ActivationLicenseProvider.ProvisionalLicense(this,"");}
       emokJr4oaI=true;System.ComponentModel.License  af;
-      lock(LicenseLock)
+      lock(LicenseLock())
         {
           af=eCGSveUhV(e,o,ad,ae,false,false,false,"","",null,false,false,false);
           emokJr4oaI=false;
