@@ -18,6 +18,7 @@ using System.Text;
 using Microsoft.Win32 ;
 using System.Security.Cryptography;
 using System.ComponentModel;
+using RsaKeyVerifier = ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.eFjUuI1fZbGn6Xe1ge;
 
 namespace Licensing {
 

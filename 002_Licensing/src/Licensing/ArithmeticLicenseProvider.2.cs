@@ -19,6 +19,7 @@ using System.Text;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using RsaKey = ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.eFjUuI1fZbGn6Xe1ge;
 
 namespace Licensing
 {

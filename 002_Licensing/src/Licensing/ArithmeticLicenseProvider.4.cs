@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using StatusEventArgs = ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.e63QIAnb1j5qk4emBV;
 namespace Licensing
 {
     using System;

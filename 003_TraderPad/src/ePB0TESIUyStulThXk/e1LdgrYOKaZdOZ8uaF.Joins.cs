@@ -89,11 +89,7 @@ namespace ePB0TESIUyStulThXk
 
 		internal static bool eNwX4NUJK(object key, byte[] data, byte[] signature)
 		{
-			using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
-			{
-				rsa.ImportParameters(((RSA)key).ExportParameters(false));
-				return rsa.VerifyData(data, new SHA1CryptoServiceProvider(), signature);
-			}
+			return ((eFjUuI1fZbGn6Xe1ge)key).VerifySignedData(data, new SHA1CryptoServiceProvider(), signature);
 		}
 
 		internal static void e5tW25j68(string folder, string fileName, string payload)
@@ -204,6 +200,19 @@ namespace ePB0TESIUyStulThXk
 					result.D = eKdPpVyP7.GetBytes();
 				}
 				return result;
+			}
+
+			/// <summary>
+			/// Checks a PKCS #1 signature of data with the public part of this key, handing the
+			/// arithmetic to the framework's RSA.
+			/// </summary>
+			internal bool VerifySignedData(byte[] data, HashAlgorithm hash, byte[] signature)
+			{
+				using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+				{
+					rsa.ImportParameters(ExportParameters(false));
+					return rsa.VerifyData(data, hash, signature);
+				}
 			}
 
 			private bool ePZDKXcAA(XmlReader reader, string elementName, string expectedName, ref eKoG1jhoWCVtk05cdT target)

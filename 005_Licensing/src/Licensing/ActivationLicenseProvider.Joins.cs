@@ -211,7 +211,8 @@ namespace Licensing
             }
         }
 
-        internal enum HashKind { None, MD2, MD4, MD5, Sha1 }
+        // The MD values are the last number of their digest OID, which the PKCS #1 padding carries.
+        internal enum HashKind { None = 0, MD2 = 2, MD4 = 4, MD5 = 5, Sha1 = 6 }
 
         private enum Sign { Negative = -1, Zero = 0, Positive = 1 }
 
