@@ -324,7 +324,7 @@ namespace Licensing {
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		static internal object GetRegistryValue (object e, object s) { return ((RegistryKey)e).GetValue ((String)s); }
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		static internal bool VerifySignature (object e, object s, object m, object g) { return ((HashComputer)e).Verify ((String)s, (byte[])m, (byte[])g); }
+		static internal bool VerifySignature (object e, object s, object m, object g) { return ((SignatureProvider)e).VerifyData ((String)s, (byte[])m, (byte[])g); }
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		static internal object ComputeHashObject(object e) { return StringTable.StringLookup.ComputeHash(e); }
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -348,7 +348,7 @@ namespace Licensing {
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		static internal object CreateRegistrySubKey (object e, object s) { return ((Microsoft.Win32.RegistryKey)e).CreateSubKey ((String)s); }
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		static internal object ComputeKeyedHash (object e, object h, object r) { return ((HashComputer)e).ComputeHash ((byte[])h, (byte[])r); }
+		static internal object ComputeKeyedHash (object e, object h, object r) { return ((SignatureProvider)e).Sign ((byte[])h, (byte[])r); }
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		static internal void SetRegistryValue (object e, object s, object o) { ((Microsoft.Win32.RegistryKey)e).SetValue ((String)s, o); }
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -81,3 +81,15 @@ namespace Protection
         internal static bool IsSet(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
     }
 }
+
+namespace StringTable
+{
+    internal static class StringLookup
+    {
+        internal static string eqv82WI1g(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+
+        internal static string GetString(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+
+        internal static object ComputeHash(object index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+    }
+}
