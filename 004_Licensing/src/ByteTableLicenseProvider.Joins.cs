@@ -19,7 +19,7 @@ namespace Licensing
         private const uint eRcZrRYAM = 3579807591u;
         private const uint SeedW = 273326509u;
         private const uint TopBit = 0x80000000u;
-        private const uint AccessFlags = 0x40000000u;
+        internal const uint AccessFlags = 0x40000000u;
         private uint StateX;
         private uint StateY;
         private uint StateZ;
@@ -78,22 +78,22 @@ namespace Licensing
         private static extern int GetModuleFileName(IntPtr module, StringBuilder fileName, int size);
 
         [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
-        private static extern uint OpenNativeHandle(string name, uint access, uint share, IntPtr security, uint creation, uint flags, IntPtr template);
+        internal static extern uint OpenNativeHandle(string name, uint access, uint share, IntPtr security, uint creation, uint flags, IntPtr template);
 
         [DllImport("kernel32.dll", EntryPoint = "GetFileSize")]
-        private static extern uint GetNativeDataLength(uint handle, IntPtr sizeHigh);
+        internal static extern uint GetNativeDataLength(uint handle, IntPtr sizeHigh);
 
         [DllImport("kernel32.dll", EntryPoint = "ReadFile")]
-        private static extern bool ReadNativeData(uint handle, byte[] buffer, uint count, ref uint read, IntPtr overlapped);
+        internal static extern bool ReadNativeData(uint handle, byte[] buffer, uint count, ref uint read, IntPtr overlapped);
 
         [DllImport("kernel32.dll", EntryPoint = "WriteFile", SetLastError = true)]
-        private static extern bool WriteNativeData(uint handle, byte[] buffer, uint count, ref uint written, IntPtr overlapped);
+        internal static extern bool WriteNativeData(uint handle, byte[] buffer, uint count, ref uint written, IntPtr overlapped);
 
         [DllImport("kernel32.dll", EntryPoint = "CloseHandle")]
-        private static extern bool CloseNativeHandle(uint handle);
+        internal static extern bool CloseNativeHandle(uint handle);
 
         [DllImport("iphlpapi.dll", EntryPoint = "GetAdaptersInfo")]
-        private static extern int GetFirmwareTable(IntPtr table, ref long size);
+        internal static extern int GetFirmwareTable(IntPtr table, ref long size);
 
         /// <summary>The first adapter entry (IP_ADAPTER_INFO): its address length and address.</summary>
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]

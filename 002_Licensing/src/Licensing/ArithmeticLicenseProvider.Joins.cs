@@ -16,6 +16,40 @@ namespace Licensing
         }
 
         private const uint TopBit = 0x80000000u;
+        private const uint KeyStoreFlags = ByteTableLicenseProvider.AccessFlags;
+        private static readonly object HashLock = new object();
+        private static string keyPrefix = "";
+
+        // Each reader's result, read once per process.
+        private static bool processorIdRead;
+        private static string processorId;
+        private static bool macAddressRead;
+        private static string macAddress;
+        private static bool deviceIdRead;
+        private static string deviceId;
+        private static bool systemIdentityRead;
+        private static string systemIdentity;
+        private static bool deviceValueRead;
+        private static string deviceValue;
+        private static bool serialNumberRead;
+        private static string serialNumber;
+        private static bool deviceIdSegmentRead;
+        private static string deviceIdSegment;
+
+        internal delegate void ExecutableAction();
+
+        internal delegate void DeferredAction();
+
+        // The same routines as the byte-table provider's, under this provider's names.
+        private static string ComputeHashText(string text) { return ByteTableLicenseProvider.ComputeMd5Hex(text); }
+        private static string ReadHardwareId() { return ByteTableLicenseProvider.expK40byv(); }
+        private static bool IsEnabled() { return ByteTableLicenseProvider.IsTamperDetected(); }
+        private static uint OpenKeyContainer(string name, uint access, uint share, IntPtr security, uint creation, uint flags, IntPtr template) { return ByteTableLicenseProvider.OpenNativeHandle(name, access, share, security, creation, flags, template); }
+        private static uint GetKeyValueSize(uint handle, IntPtr sizeHigh) { return ByteTableLicenseProvider.GetNativeDataLength(handle, sizeHigh); }
+        private static bool ReadKeyValue(uint handle, byte[] buffer, uint count, ref uint read, IntPtr overlapped) { return ByteTableLicenseProvider.ReadNativeData(handle, buffer, count, ref read, overlapped); }
+        private static bool WriteKeyValue(uint handle, byte[] buffer, uint count, ref uint written, IntPtr overlapped) { return ByteTableLicenseProvider.WriteNativeData(handle, buffer, count, ref written, overlapped); }
+        private static bool CloseKeyHandle(uint handle) { return ByteTableLicenseProvider.CloseNativeHandle(handle); }
+        private static int GetSmbiosData(IntPtr table, ref long size) { return ByteTableLicenseProvider.GetFirmwareTable(table, ref size); }
 
         private enum NumberSign { Negative = -1, Zero = 0, Positive = 1 }
 

@@ -1,6 +1,6 @@
 /*
  * LockForm's buy page and licence-import folder (both settings) and the machine code it sends to
- * the buy page, which is the licence provider's own.
+ * the buy page.
  */
 namespace TraderPad.Model
 {
@@ -11,7 +11,7 @@ namespace TraderPad.Model
 
         public static string GetCustomerMac(bool e, bool i, bool o, bool p, bool s, bool t)
         {
-            return ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.eTHE6Y1CY(e, i, o, p, s, t);
+            return MachineIdentity.MachineId.Compute(e, i, o, p, s, t);
         }
     }
 }

@@ -93,3 +93,13 @@ namespace StringTable
         internal static object ComputeHash(object index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
     }
 }
+
+namespace Resources
+{
+    internal static class Strings
+    {
+        internal static string Decode(object index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+
+        internal static string GetString(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+    }
+}

@@ -203,15 +203,20 @@ namespace ePB0TESIUyStulThXk
 			}
 
 			/// <summary>
-			/// Checks a PKCS #1 signature of data with the public part of this key, handing the
-			/// arithmetic to the framework's RSA.
+			/// Checks a PKCS #1 signature of data, or of its hash, with the public part of this key,
+			/// handing the arithmetic to the framework's RSA.
 			/// </summary>
 			internal bool VerifySignedData(byte[] data, HashAlgorithm hash, byte[] signature)
+			{
+				return VerifyHash(hash.ComputeHash(data), hash, signature);
+			}
+
+			internal bool VerifyHash(byte[] hash, HashAlgorithm algorithm, byte[] signature)
 			{
 				using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
 				{
 					rsa.ImportParameters(ExportParameters(false));
-					return rsa.VerifyData(data, hash, signature);
+					return rsa.VerifyHash(hash, CryptoConfig.MapNameToOID(algorithm.GetType().FullName), signature);
 				}
 			}
 

@@ -1,7 +1,8 @@
 /*
- * The names under which the screens ask about the licence: the machine code (one routine, the
- * provider's own, under four names), the licence state (the result of App's start check) and the
- * registration code (the key of the licence the provider grants).
+ * The names under which the screens ask about the licence: the machine code (one routine under
+ * four names, the six-flag entry that the licence code leaves unobfuscated for its callers), the
+ * licence state (the result of App's start check) and the registration code (the key of the
+ * licence the provider grants).
  */
 using TraderPad;
 using TraderPad.Model.Licensing;
@@ -12,7 +13,7 @@ namespace MachineIdentity
     {
         public static string Compute(bool e, bool i, bool o, bool p, bool s, bool t)
         {
-            return ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.eTHE6Y1CY(e, i, o, p, s, t);
+            return Metadata.Formatting.FlagFormatter.Describe(e, i, o, p, s, t);
         }
     }
 }
