@@ -24,6 +24,7 @@ using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Diagnostics;
+using KeyComponent = ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.eKoG1jhoWCVtk05cdT;
 namespace Licensing
 {
 	partial class ActivationLicenseProvider : LicenseProvider

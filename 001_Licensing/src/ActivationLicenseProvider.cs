@@ -30,7 +30,7 @@ namespace Licensing
         /// </summary>
         internal static void InvokeValidationTask(object ep_obj)
         {
-            ((LicenseActivator)ep_obj).Dispose2();
+            ((CountChecker)ep_obj).ReleaseInstance();
         }
 
         internal static void InvokeRetryTask(object ep_obj)

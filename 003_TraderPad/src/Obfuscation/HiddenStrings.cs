@@ -103,3 +103,48 @@ namespace Resources
         internal static string GetString(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
     }
 }
+
+namespace ResourceStrings
+{
+    internal static class StringTable
+    {
+        internal static string GetString(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+
+        internal static string eqv82WI1g(int index) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(index); }
+
+        internal static object eo6foSAlT(Assembly assembly) { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(assembly); }
+    }
+}
+
+/*
+ * The protection runtime's host, which the trial checkers report to once a limit is reached. It is
+ * not part of this build: asking for it throws, and the checkers' calls stop there.
+ */
+namespace AssemblyLoader
+{
+    internal static class HostInstance
+    {
+        internal static Host exujCOJ6O() { throw new InvalidOperationException("The protection host is not in this build."); }
+
+        internal abstract class Host
+        {
+            internal abstract void ey4IOeKAI(ConfigFlag.HandlerInfo listener);
+            internal abstract HostState.StatusInfo eg5em1LWK();
+            internal abstract object eHR2VEapT();
+            internal abstract void ejovYla9B(object selection);
+            internal abstract void escnFmlo9(object selection);
+            internal abstract void eLXqBhV7n(int daysUsed);
+            internal abstract void eijrjGIVy(int runsUsed);
+        }
+    }
+}
+
+namespace ConfigFlag
+{
+    internal enum HandlerInfo { }
+}
+
+namespace HostState
+{
+    internal enum StatusInfo { }
+}
