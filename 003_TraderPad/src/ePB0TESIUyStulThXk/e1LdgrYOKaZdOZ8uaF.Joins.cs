@@ -1,10 +1,11 @@
 /*
  * The members that the other parts of this provider call and that none of them holds, joined to
  * their twins: the record type the checkers hold is LicenseRecord, the key list the messages use is
- * LicenseStrings, and the settings' numbered ints, date and lists are the names the .3 parser and
- * the checkers use (the .2 part numbers the ints in the parser's order: Number04 is the day limit,
- * Number07 the run limit). The validation routine fails closed: a licence is granted only when the
- * stored blob passes the signature check, and every failure shows LockForm with its message.
+ * LicenseStrings, and the settings' names that the .3 parser and the checkers use are the .2 part's
+ * numbered fields wherever the twins tie them (the ints in the parser's order: Number04 is the day
+ * limit, Number07 the run limit). The validation routine fails closed: a licence is granted only
+ * when the stored blob passes the signature check, and every failure shows LockForm with its
+ * message.
  */
 using System;
 using System.Collections;
@@ -139,8 +140,30 @@ namespace ePB0TESIUyStulThXk
 
 		private sealed partial class eaRcMjl8dDA2GcYaOg
 		{
-			internal bool e8YJ4v11U, ermMvTgPC, eJGtPLSy4, ewIh4yxr7, eDlGovqbm, eCGSveUhV, eObuDyymk, eJr4Bmfhv, eddOhBKy1, eLh7gIGYG, euyL6rM4V, eS2NNABcM, eahCRPDVM, eIqmwoKeS, eEbYX5hIh, eTHE6Y1CY, e76DWGAmW, ebB1ev4PQ, elegOTDrg, ea9QQtBlc, et9RduKDk, eD990wBXA, ejdBbVKSq, eKRdeJk5i, expK40byv, evoVc6stt, eUIchO19g, eA4ioS6QB, eqEa0cGaQ, eITFAtXqT, em5xkOZR8, eUNru5hfE, eJM6awGL9, eA15rEFZM, exgAt6Uur, eN22KI6PM, e1Wlo0scy;
-			internal string eE4nCSh6H, easTm7MR0, eMcysLie9, eIUpDmwHD, ef8wviSTx, eRcZrRYAM, eN5zhKZKd, eYMkq6Rsxj, eMtkkJGWdR, eTDk8DDMFc, eOykILVTZm, e6GkHrdktM, eKUk3ZGWDp, e20kfdvGQ7;
+			// The .3 parser's names that no caller ties to a numbered field of the .2 part.
+			internal bool e8YJ4v11U, ermMvTgPC, eJGtPLSy4, ewIh4yxr7, eDlGovqbm, eCGSveUhV, eObuDyymk,
+				eJr4Bmfhv, eddOhBKy1, eLh7gIGYG, euyL6rM4V, eS2NNABcM, eahCRPDVM, eIqmwoKeS,
+				eEbYX5hIh, eTHE6Y1CY, e76DWGAmW, ebB1ev4PQ, elegOTDrg, ea9QQtBlc, et9RduKDk,
+				eD990wBXA, ejdBbVKSq, eKRdeJk5i, expK40byv, evoVc6stt, eUIchO19g, eqEa0cGaQ,
+				eUNru5hfE, eJM6awGL9, eA15rEFZM, eN22KI6PM, e1Wlo0scy;
+			internal string eE4nCSh6H, easTm7MR0, eMcysLie9, eIUpDmwHD;
+
+			// Tied by their callers' twins: the kill, message and limit-message switches and the
+			// texts from the contact text on, in the order of the twins' settings.
+			internal bool eA4ioS6QB { get { return Option09; } set { Option09 = value; } }
+			internal bool eITFAtXqT { get { return Option11; } set { Option11 = value; } }
+			internal bool em5xkOZR8 { get { return Option12; } set { Option12 = value; } }
+			internal bool exgAt6Uur { get { return Option17; } set { Option17 = value; } }
+			internal string ef8wviSTx { get { return Text06; } set { Text06 = value; } }
+			internal string eRcZrRYAM { get { return Text07; } set { Text07 = value; } }
+			internal string eN5zhKZKd { get { return Text08; } set { Text08 = value; } }
+			internal string eYMkq6Rsxj { get { return Text09; } set { Text09 = value; } }
+			internal string eMtkkJGWdR { get { return Text10; } set { Text10 = value; } }
+			internal string eTDk8DDMFc { get { return Text11; } set { Text11 = value; } }
+			internal string eOykILVTZm { get { return Text12; } set { Text12 = value; } }
+			internal string e6GkHrdktM { get { return Text13; } set { Text13 = value; } }
+			internal string eKUk3ZGWDp { get { return Text14; } set { Text14 = value; } }
+			internal string e20kfdvGQ7 { get { return Text15; } set { Text15 = value; } }
 
 			internal int eOIP5BHIp { get { return Number01; } set { Number01 = value; } }
 			internal int ek7bZLhDR { get { return Number02; } set { Number02 = value; } }
