@@ -2136,6 +2136,7 @@ namespace TraderPad.ViewModel
 
         public AnalyzeViewModel()
         {
+            journalEntities = new JournalEntities(App.CurrentNotebookConnString);
             _chartVisibility = Enumerable.Repeat(Visibility.Collapsed, 13).ToList();
             //Disable all charts
             HideAllChart();

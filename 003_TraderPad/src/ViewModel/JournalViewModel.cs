@@ -242,7 +242,7 @@ namespace TraderPad.ViewModel
             else
             {
                 // Code runs "for real"
-                journalEntities = new JournalEntities();
+                journalEntities = new JournalEntities(App.CurrentNotebookConnString);
                 _screenCaputre = new ScreenCaputre();
                 _screenCaputre.ScreenCaputred += new EventHandler<ScreenCaputredEventArgs>(onScreenCaputred);
                 _screenCaputre.ScreenCaputreCancelled += new EventHandler(onScreenCaputreCancelled);
