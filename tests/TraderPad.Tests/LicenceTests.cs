@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -52,6 +53,19 @@ namespace TraderPad.Tests
 
             Assert.True((bool)check.Invoke(null, new object[] { key, Data, signature }));
             Assert.False((bool)check.Invoke(null, new object[] { key, Encoding.Unicode.GetBytes("LicenseName|x|DaysAllowed|3100"), signature }));
+        }
+
+        // Without a licence (its file name and key are hidden strings) validation refuses: VisMarker's
+        // provider throws LicenseException; TraderPad's stops at LockForm, which WPF-less Mono can't show.
+        [Fact]
+        public void ValidatingWithoutALicenceRefuses()
+        {
+            Type visMarkerLicensed = Assembly.Load("VisMarker").GetType("Licensing.ActivationLicenseProvider+LicenseValidator", true);
+            Assert.Throws<LicenseException>(() => LicenseManager.Validate(visMarkerLicensed));
+
+            Type traderPadLicensed = Assembly.Load("TraderPad").GetType("TraderPad.Model.Licensing.AppLicenseProvider", true);
+            Exception refused = Record.Exception(() => LicenseManager.Validate(traderPadLicensed));
+            Assert.True(refused is LicenseException || refused is TypeLoadException, refused == null ? "validation passed" : refused.ToString());
         }
     }
 }
