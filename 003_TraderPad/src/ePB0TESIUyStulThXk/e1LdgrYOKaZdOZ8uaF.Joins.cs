@@ -78,7 +78,7 @@ namespace ePB0TESIUyStulThXk
 
 		internal static bool eS2NNABcM()
 		{
-			return false;
+			return Licensing.ByteTableLicenseProvider.IsTamperDetected();
 		}
 
 		internal static object ebB1ev4PQ(string xml)
