@@ -10,6 +10,7 @@ using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
+using e7BP3PVwhdXIwVUirr = Licensing.ArithmeticLicenseProvider.StatusChangedHandler;
 namespace ePB0TESIUyStulThXk
 {
 	internal partial class e1LdgrYOKaZdOZ8uaF : LicenseProvider

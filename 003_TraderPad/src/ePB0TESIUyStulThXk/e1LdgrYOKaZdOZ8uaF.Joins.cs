@@ -109,8 +109,6 @@ namespace ePB0TESIUyStulThXk
 		[DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess")]
 		internal static extern IntPtr eIqmwoKeS();
 
-		internal delegate void e7BP3PVwhdXIwVUirr(object sender, e63QIAnb1j5qk4emBV e);
-
 		internal class e2wYSroJwkaUHVbeVO : LicenseRecord
 		{
 			internal DateTime eJGtPLSy4 { get { return StartDate; } set { StartDate = value; } }
