@@ -378,7 +378,7 @@ namespace Licensing {
 		/// example a missing property or a null Value, are skipped. ProductText is assigned only
 		/// when the whole query completes, so an exception leaves its earlier value in place.
 		/// </summary>
-		static String GetManagementSerial ()
+		static internal String GetManagementSerial ()
 			{
 				if (!IsRegistered)
 				{
@@ -461,7 +461,7 @@ namespace Licensing {
 		/// WMI scan only otherwise. IsEnabled is set after the attempt, so the result is cached
 		/// either way.
 		/// </summary>
-		static String GetMacAddress ()
+		static internal String GetMacAddress ()
 			{
 				if (!IsEnabled)
 				{
@@ -608,7 +608,7 @@ namespace Licensing {
 		/// once. Any exception clears SubjectText. Otherwise four properties from the same
 		/// collection are joined in a fixed order.
 		/// </summary>
-		static String GetSystemInfoId ()
+		static internal String GetSystemInfoId ()
 			{
 				if (!IsOfflineMode)
 				{
@@ -639,7 +639,7 @@ namespace Licensing {
 		/// Uses the same one-attempt pattern as GetSystemInfoId, caching a single property in
 		/// EditionText.
 		/// </summary>
-		static String GetWmiIdentifier ()
+		static internal String GetWmiIdentifier ()
 			{
 				if (!IsTrialMode)
 				{
@@ -742,7 +742,7 @@ namespace Licensing {
 				/// properties equals a looked-up value. IsActivated is set before the query, so the
 				/// result is computed once.
 				/// </summary>
-				static String GetDeviceId ()
+				static internal String GetDeviceId ()
 			{
 				if (!IsActivated)
 				{

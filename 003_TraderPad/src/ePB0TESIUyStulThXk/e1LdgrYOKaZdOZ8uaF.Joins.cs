@@ -28,13 +28,13 @@ namespace ePB0TESIUyStulThXk
 		internal static string epRkyodKWX { get { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(epRkyodKWX)); } }
 		internal static string esfkYr94j1 { get { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(esfkYr94j1)); } }
 
-		// The machine readers: every twin builds its WMI query from the hidden table.
-		internal static string eITFAtXqT() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(eITFAtXqT)); }
-		internal static string eKRdeJk5i() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(eKRdeJk5i)); }
-		internal static string evoVc6stt() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(evoVc6stt)); }
-		internal static string expK40byv() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(expK40byv)); }
-		internal static string eUNru5hfE() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(eUNru5hfE)); }
-		internal static string em5xkOZR8() { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(em5xkOZR8)); }
+		// The machine readers are the byte-table provider's, in the order of its GetMachineCode.
+		internal static string eITFAtXqT() { return Licensing.ByteTableLicenseProvider.GetSystemInfoId(); }
+		internal static string eKRdeJk5i() { return Licensing.ByteTableLicenseProvider.GetManagementSerial(); }
+		internal static string evoVc6stt() { return Licensing.ByteTableLicenseProvider.GetMacAddress(); }
+		internal static string expK40byv() { return Licensing.ByteTableLicenseProvider.expK40byv(); }
+		internal static string eUNru5hfE() { return Licensing.ByteTableLicenseProvider.GetDeviceId(); }
+		internal static string em5xkOZR8() { return Licensing.ByteTableLicenseProvider.GetWmiIdentifier(); }
 
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
 		{
