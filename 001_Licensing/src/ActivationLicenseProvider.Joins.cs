@@ -1,7 +1,8 @@
 /*
  * The members that the other parts of this provider call and that none of them holds, joined to
- * their twins: the licence request, the signature check, the hidden names and the process calls are
- * TraderPad's own provider's; the expiry checker's fields and the kill timer are as in its twins;
+ * their twins: the licence request is the byte-table provider's (it runs TraderPad's own check); the
+ * signature check, the hidden names and the process calls are TraderPad's own provider's; the expiry
+ * checker's fields and the kill timer are as in its twins;
  * and the RSA key's parameters are read and written as in TraderPad's provider's key.
  */
 using System;
@@ -18,7 +19,7 @@ namespace Licensing
     {
         public override License GetLicense(System.ComponentModel.LicenseContext context, Type type, object instance, bool allowExceptions)
         {
-            return new TraderPadProvider().GetLicense(context, type, instance, allowExceptions);
+            return new ByteTableLicenseProvider().GetLicense(context, type, instance, allowExceptions);
         }
 
         private static readonly object eAxk0R9pcX = new object();

@@ -14,6 +14,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using DeferredAction = Licensing.ArithmeticLicenseProvider.DeferredAction;
 
 namespace Licensing
 {
@@ -462,11 +463,11 @@ namespace Licensing
 		}
 
 		/// <summary>
-		/// The argument must be a DeferredAction, and its Run is called on the calling thread.
+		/// The argument must be a DeferredAction, and it is invoked on the calling thread.
 		/// </summary>
 		internal static void InvokeAction(object d)
 		{
-			((DeferredAction)d).Run();
+			((DeferredAction)d).Invoke();
 		}
 
 		internal static object GetProcessName(object d)

@@ -1,8 +1,8 @@
 /*
  * The members that the other parts of this provider call and that none of them holds: the
  * generator's words, the readers' caches, the key-file calls (CreateFile and its kin), the adapter
- * table call, the licence and marker types, and the validation routine, which is the one that
- * TraderPad's own provider runs.
+ * table call, the marker type, and the validation routine, which is the one that TraderPad's own
+ * provider runs.
  */
 using System;
 using System.ComponentModel;
@@ -120,40 +120,6 @@ namespace Licensing
             public ArithmeticLicenseProvider.Descriptor SecondaryWinsServer;
             public int LeaseObtained;
             public int LeaseExpires;
-        }
-
-        private class ProtectedLicense : License
-        {
-            private object owner;
-            private string key;
-
-            public ProtectedLicense(object owner, string key)
-            {
-                this.owner = owner;
-                this.key = key;
-            }
-
-            public override string LicenseKey { get { return key; } }
-
-            public override void Dispose()
-            {
-            }
-        }
-
-        /// <summary>Work handed on to a later call: Run performs it.</summary>
-        internal sealed class DeferredAction
-        {
-            private readonly Action action;
-
-            internal DeferredAction(Action action)
-            {
-                this.action = action;
-            }
-
-            internal void Run()
-            {
-                action();
-            }
         }
     }
 

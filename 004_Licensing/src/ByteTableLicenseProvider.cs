@@ -18,6 +18,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Runtime.CompilerServices;
+using ProtectedLicense = ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF.e6MBCZ34YXQVFk8j4O;
 
 namespace Licensing
 {

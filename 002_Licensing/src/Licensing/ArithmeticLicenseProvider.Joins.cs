@@ -1,6 +1,6 @@
 /*
  * The members that the other parts of this provider call and that none of them holds: the licence
- * request, which TraderPad's own provider answers, and the other half of BigNumber (its words,
+ * request, which the byte-table provider answers with TraderPad's own check, and the other half of BigNumber (its words,
  * constructors, comparison and operators), whose division, shifts and products are BigNumberOps'.
  */
 using System;
@@ -12,7 +12,7 @@ namespace Licensing
     {
         public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
         {
-            return new ePB0TESIUyStulThXk.e1LdgrYOKaZdOZ8uaF().GetLicense(context, type, instance, allowExceptions);
+            return new ByteTableLicenseProvider().GetLicense(context, type, instance, allowExceptions);
         }
 
         private const uint TopBit = 0x80000000u;

@@ -591,7 +591,7 @@ namespace ePB0TESIUyStulThXk
 		/// <summary>
 		/// License whose LicenseKey returns the key it was given; Dispose releases nothing.
 		/// </summary>
-		private class e6MBCZ34YXQVFk8j4O : License
+		internal class e6MBCZ34YXQVFk8j4O : License
 		{
 			private object owner;
 

@@ -21,8 +21,6 @@ namespace ePB0TESIUyStulThXk
 	{
 		internal static readonly object ep2ktjPIRo = new object();
 		internal static readonly object eAxk0R9pcX = new object();
-		private static readonly object LicenseLock = new object();
-		private static bool emokJr4oaI;
 
 		// Registry product key and licence file name: hidden strings of the obfuscated build.
 		internal static string epRkyodKWX { get { throw e2rUp6TJM8DlbQfiat.HiddenTable.Missing(nameof(epRkyodKWX)); } }
@@ -36,17 +34,10 @@ namespace ePB0TESIUyStulThXk
 		internal static string eUNru5hfE() { return Licensing.ByteTableLicenseProvider.GetDeviceId(); }
 		internal static string em5xkOZR8() { return Licensing.ByteTableLicenseProvider.GetWmiIdentifier(); }
 
+		// The byte-table provider's request, with its re-entry guard and lock, runs this provider's check.
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
 		{
-			if (emokJr4oaI)
-				return new e6MBCZ34YXQVFk8j4O(this, "");
-			emokJr4oaI = true;
-			lock (LicenseLock)
-			{
-				License license = eCGSveUhV(context, type, instance, allowExceptions, false, false, false, "", "", null, false, false, false);
-				emokJr4oaI = false;
-				return license;
-			}
+			return new Licensing.ByteTableLicenseProvider().GetLicense(context, type, instance, allowExceptions);
 		}
 
 		internal License eCGSveUhV(LicenseContext context, Type type, object instance, bool allowExceptions, bool e, bool i, bool o, string p, string s, object t, bool u, bool v, bool w)
