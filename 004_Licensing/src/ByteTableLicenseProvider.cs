@@ -40,12 +40,12 @@ namespace Licensing
                 // held, so the finally block releases only a lock this call owns.
                 System.Threading.Monitor.Enter(ByteTableLicenseProvider.LicenseLock, ref Obj_where_to_store_return_value);
                 license = this.eCGSveUhV(d, e, u, v, false, false, false, "", "", (object)null, false, false, false);
-                // The flag is cleared only after eCGSveUhV returns normally; if it throws, the
-                // exception passes through the finally and the flag stays set.
-                ByteTableLicenseProvider.emokJr4oaI = false;
             }
             finally
             {
+                // The flag is cleared however eCGSveUhV ends, so a refusal is not followed by an
+                // empty-keyed licence on the next request.
+                ByteTableLicenseProvider.emokJr4oaI = false;
                 if (Obj_where_to_store_return_value)
                     System.Threading.Monitor.Exit(ByteTableLicenseProvider.LicenseLock);
             }

@@ -43,6 +43,9 @@ namespace System.Data.SqlServerCe
         public override void Open()
         {
             inner.Open();
+            // SQL CE gives an int column as Int32: so do the notebooks' INTEGER keys here.
+            inner.Flags |= SQLiteConnectionFlags.UseConnectionTypes;
+            inner.AddTypeMapping("INTEGER", DbType.Int32, false);
             // SQL CE's INFORMATION_SCHEMA.TABLES, which the notebook import check reads.
             using (var cmd = inner.CreateCommand())
             {

@@ -2,7 +2,9 @@ using System;
 using System.Data.EntityClient;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using TraderPad.Model;
 using Xunit;
 
 namespace TraderPad.Tests
@@ -37,66 +39,54 @@ namespace TraderPad.Tests
         }
 
         [Fact]
-        public void SeededNotebookGivesAccountWithItsCurrency()
+        public void AccountsComeWithTheirCurrencyThroughJournalEntities()
         {
-            using (var conn = new EntityConnection(NotebookConnString(CopyOf("journalA.tpb"))))
+            using (var journal = new JournalEntities(NotebookConnString(CopyOf("journalA.tpb"))))
+                Assert.Equal("en-US", journal.Account.First().Currency.CultureName);
+        }
+
+        // As Express's save: the symbol and both orders are set on the new trade before AddObject.
+        static int SaveTrade(string file)
+        {
+            using (var journal = new JournalEntities(NotebookConnString(file)))
             {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT a.Name, a.Currency.CultureName FROM JournalEntities.Account AS a";
-                using (var reader = cmd.ExecuteReader(System.Data.CommandBehavior.SequentialAccess))
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal("en-US", reader.GetString(1));
-                }
+                var trade = new Transaction { AccontId = 1, TypeId = 1, StateId = 2, OpenDate = new DateTime(2020, 3, 2), OpenDirection = "Buy", GrossProfit = 20, NetProfit = 18 };
+                trade.Symbol = new Symbol { Name = "EURUSD", ChangeUnit = 0.01d, UnitValue = 0.01d, TypeId = 1 };
+                trade.Orders.Add(new Order { Ticker = "EURUSD", DateTime = trade.OpenDate, Position = 1, ExePrice = 10.5m, Direction = "Buy" });
+                trade.Orders.Add(new Order { Ticker = "EURUSD", DateTime = trade.OpenDate, Position = 1, ExePrice = 12.5m, Direction = "Sell" });
+                journal.Transaction.AddObject(trade);
+                journal.SaveChanges();
+                return trade.TransactionID;
             }
         }
 
-        // The program adds trades through JournalEntities, which Mono's EF can't map (see the README):
-        // the rows go in through the SQL CE stand-in and come back through the shipped mapping.
         [Fact]
-        public void TransactionWithOrdersIsReadBackThroughItsOrders()
+        public void ATradeWithItsSymbolAndOrdersIsSavedAndReadBack()
         {
             string file = CopyOf("journalA.tpb");
-            int id;
-            using (var conn = new SqlCeConnection("Data Source=" + file))
+            int id = SaveTrade(file);
+            using (var journal = new JournalEntities(NotebookConnString(file)))
             {
-                conn.Open();
-                var trade = new SqlCeCommand("INSERT INTO [Transaction] (AccontId, StateId, TypeId, OpenDate, OpenDirection, GrossProfit, NetProfit, Fee, Rank) " +
-                                             "VALUES (1, 2, 1, @open, 'Buy', 20, 18, 2, 0)", conn);
-                trade.Parameters.Add("@open", System.Data.SqlDbType.DateTime).Value = new DateTime(2020, 3, 2);
-                trade.ExecuteNonQuery();
-                id = (int)new SqlCeCommand("SELECT MAX(TransactionID) FROM [Transaction]", conn).ExecuteScalar();
-                foreach (var order in new[] { Tuple.Create(2, 12.5m, "Sell"), Tuple.Create(1, 10.5m, "Buy") })
-                {
-                    var add = new SqlCeCommand("INSERT INTO [Order] (Ticker, DateTime, Position, TransactionId, ExePrice, Fee, Direction, Rank) " +
-                                               "VALUES ('EURUSD', @at, 1, @id, @price, 1, @direction, 0)", conn);
-                    add.Parameters.Add("@at", System.Data.SqlDbType.DateTime).Value = new DateTime(2020, 3, order.Item1);
-                    add.Parameters.Add("@id", System.Data.SqlDbType.Int).Value = id;
-                    add.Parameters.Add("@price", System.Data.SqlDbType.Decimal).Value = order.Item2;
-                    add.Parameters.Add("@direction", System.Data.SqlDbType.NVarChar).Value = order.Item3;
-                    add.ExecuteNonQuery();
-                }
+                var trade = journal.Transaction.Single(t => t.TransactionID == id);
+                Assert.Equal("EURUSD", trade.Symbol.Name);
+                Assert.Equal(new[] { "Buy", "Sell" }, trade.Orders.OrderBy(o => o.ExePrice).Select(o => o.Direction));
             }
+        }
 
-            using (var conn = new EntityConnection(NotebookConnString(file)))
+        [Fact]
+        public void DeletingATradeWithItsOrdersLoadedDeletesTheOrders()
+        {
+            string file = CopyOf("journalA.tpb");
+            int id = SaveTrade(file);
+            using (var journal = new JournalEntities(NotebookConnString(file)))
             {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "SELECT o.ExePrice, o.Direction, t.NetProfit FROM JournalEntities.Transaction AS t, t.Orders AS o " +
-                                  "WHERE t.TransactionID = @id ORDER BY o.DateTime";
-                cmd.Parameters.AddWithValue("id", id);
-                using (var reader = cmd.ExecuteReader(System.Data.CommandBehavior.SequentialAccess))
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal(10.5m, reader.GetDecimal(0));
-                    Assert.Equal("Buy", reader.GetString(1));
-                    Assert.Equal(18m, reader.GetDecimal(2));
-                    Assert.True(reader.Read());
-                    Assert.Equal(12.5m, reader.GetDecimal(0));
-                    Assert.False(reader.Read());
-                }
+                var trade = journal.Transaction.Single(t => t.TransactionID == id);
+                Assert.Equal(2, trade.Orders.Count);
+                journal.DeleteObject(trade);
+                journal.SaveChanges();
             }
+            using (var journal = new JournalEntities(NotebookConnString(file)))
+                Assert.False(journal.Orders.Any(o => o.TransactionId == id));
         }
 
         [Fact]
@@ -111,3 +101,6 @@ namespace TraderPad.Tests
         }
     }
 }
+
+// JournalEntities.cs names this namespace, which TraderPad.exe declares empty.
+namespace TraderPad.Helper { }

@@ -55,17 +55,20 @@ namespace TraderPad.Tests
             Assert.False((bool)check.Invoke(null, new object[] { key, Encoding.Unicode.GetBytes("LicenseName|x|DaysAllowed|3100"), signature }));
         }
 
-        // Without a licence (its file name and key are hidden strings) validation refuses: VisMarker's
-        // provider throws LicenseException; TraderPad's stops at LockForm, which WPF-less Mono can't show.
+        // Without a licence (its file name and key are hidden strings) validation refuses, and so does a
+        // second request after it: VisMarker's provider throws LicenseException; TraderPad's stops at
+        // LockForm, which WPF-less Mono can't show.
         [Fact]
-        public void ValidatingWithoutALicenceRefuses()
+        public void ValidatingWithoutALicenceRefusesEveryTime()
         {
             Type visMarkerLicensed = Assembly.Load("VisMarker").GetType("Licensing.ActivationLicenseProvider+LicenseValidator", true);
-            Assert.Throws<LicenseException>(() => LicenseManager.Validate(visMarkerLicensed));
-
             Type traderPadLicensed = Assembly.Load("TraderPad").GetType("TraderPad.Model.Licensing.AppLicenseProvider", true);
-            Exception refused = Record.Exception(() => LicenseManager.Validate(traderPadLicensed));
-            Assert.True(refused is LicenseException || refused is TypeLoadException, refused == null ? "validation passed" : refused.ToString());
+            for (int request = 0; request < 2; request++)
+            {
+                Assert.Throws<LicenseException>(() => LicenseManager.Validate(visMarkerLicensed));
+                Exception refused = Record.Exception(() => LicenseManager.Validate(traderPadLicensed));
+                Assert.True(refused is LicenseException || refused is TypeLoadException, refused == null ? "validation passed" : refused.ToString());
+            }
         }
     }
 }

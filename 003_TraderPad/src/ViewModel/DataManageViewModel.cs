@@ -29,7 +29,10 @@ namespace TraderPad.ViewModel
     public class DataManageViewModel : ValidationViewModelBase
     {
         private JournalEntities journalEntities;
-        private SystemEntities systemEntities;
+        private SystemEntities _systemEntities;
+        // The system database (the notebook list) is opened on first use, when the notebook panel is shown:
+        // the other panels don't depend on it.
+        private SystemEntities systemEntities { get { return _systemEntities ?? (_systemEntities = new SystemEntities(App.SystemConnString)); } }
 
         #region Commands 命令
 
@@ -72,7 +75,6 @@ namespace TraderPad.ViewModel
         public DataManageViewModel()
         {
             journalEntities = new JournalEntities(App.CurrentNotebookConnString);
-            systemEntities = new SystemEntities(App.SystemConnString);
 
             _notebooks = new ObservableCollection<TPNotebook>();
             _currencyList = CultureInfo.GetCultures(CultureTypes.SpecificCultures).ToList();
@@ -118,7 +120,6 @@ namespace TraderPad.ViewModel
             DeleteEmotionCommand = new RelayCommand(DeleteEmotion, canDelEmotion);
             UpdateEmotionCommand = new RelayCommand(UpdateEmotionIcon);
 
-            refreshNotebookList();
             GetTags();
             GetSymbols();
             GetStrategies();
@@ -1215,6 +1216,7 @@ namespace TraderPad.ViewModel
         {
             HideAllFunsUI();
             NotebookDataVisibility = Visibility.Visible;
+            refreshNotebookList();
         }
 
         void ShowTagFun()

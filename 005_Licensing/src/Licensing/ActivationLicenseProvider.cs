@@ -16,15 +16,15 @@ namespace Licensing
     /// While emokJr4oaI is set, any call returns a ProvisionalLicense with an empty string at once
     /// and never reaches LicenseLock. Because C# locks are re-entrant on one thread, this flag is
     /// what stops a nested request from starting a second check. The flag is set before the lock
-    /// and cleared inside it after eCGSveUhV returns.
+    /// and cleared inside it however eCGSveUhV ends.
     /// </summary>
     public override  System.ComponentModel.License  GetLicense(System.ComponentModel.LicenseContext  e,System.Type  o,System.Object  ad,bool  ae)
                                  {if(emokJr4oaI){return new ActivationLicenseProvider.ProvisionalLicense(this,"");}
       emokJr4oaI=true;System.ComponentModel.License  af;
       lock(LicenseLock())
         {
-          af=eCGSveUhV(e,o,ad,ae,false,false,false,"","",null,false,false,false);
-          emokJr4oaI=false;
+          try{af=eCGSveUhV(e,o,ad,ae,false,false,false,"","",null,false,false,false);}
+          finally{emokJr4oaI=false;}
         }
       return af;
     }

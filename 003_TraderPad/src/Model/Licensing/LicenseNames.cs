@@ -83,7 +83,8 @@ namespace Instance
 
         public string GetRegInfo()
         {
-            return System.ComponentModel.LicenseManager.Validate(typeof(AppLicenseProvider), null).LicenseKey;
+            // With an instance, Validate hands back the licence that the check grants (without one it disposes it).
+            return System.ComponentModel.LicenseManager.Validate(typeof(AppLicenseProvider), this).LicenseKey;
         }
     }
 }
