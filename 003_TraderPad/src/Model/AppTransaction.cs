@@ -157,7 +157,7 @@ namespace TraderPad.Model
             {
                 if (TheTransaction.OpenDirection != null)
                 {
-                    if (TheTransaction.OpenDirection.Equals("买"))
+                    if (TheTransaction.OpenDirection.Equals("Buy"))
                     {
                         _directionColor = App.Current.TryFindResource("PressedBorderColor").ToString();
                     }

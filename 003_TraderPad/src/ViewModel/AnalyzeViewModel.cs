@@ -1126,7 +1126,7 @@ namespace TraderPad.ViewModel
         private ChartData CreateChart004Data()
         {
             var query = from t in journalEntities.Transaction
-                        where t.OpenDate >= Chart003FromDate && t.OpenDate <= Chart003ToDate
+                        where t.OpenDate >= Chart004FromDate && t.OpenDate <= Chart004ToDate
                               && t.TypeId == 1 && t.Orders.Any(o => o.RiskReturnRate != null)
                         select t;
             var sortedHistoryQuery = new ObservableCollection<Transaction>(query.OrderBy(t => t.OpenDate));
@@ -1368,7 +1368,7 @@ namespace TraderPad.ViewModel
         private ChartData CreateChart005Data()
         {
             var query = from t in journalEntities.Transaction
-                        where t.OpenDate >= Chart003FromDate && t.OpenDate <= Chart003ToDate
+                        where t.OpenDate >= Chart005FromDate && t.OpenDate <= Chart005ToDate
                               && t.TypeId == 1
                         select t;
             var sortedHistoryQuery = new ObservableCollection<Transaction>(query.OrderBy(t => t.OpenDate));
@@ -1508,7 +1508,7 @@ namespace TraderPad.ViewModel
         private ChartData CreateChart006Data()
         {
             var query = from t in journalEntities.Transaction
-                        where t.OpenDate >= Chart003FromDate && t.OpenDate <= Chart003ToDate
+                        where t.OpenDate >= Chart006FromDate && t.OpenDate <= Chart006ToDate
                               && t.TypeId == 1
                         select t;
             var sortedHistoryQuery = new ObservableCollection<Transaction>(query.OrderBy(t => t.OpenDate));
@@ -1746,7 +1746,7 @@ namespace TraderPad.ViewModel
             };
         
 
-            var openByLong = from tr in transactions where tr.OpenDirection.Equals("多") select tr;
+            var openByLong = from tr in transactions where tr.OpenDirection.Equals("Buy") select tr;
             var tranLong = openByLong as IList<Transaction> ?? openByLong.ToList();
             valueNP[0] = tranLong.Count();
             valueP[0] = tranLong.Count(lt => lt.NetProfit > 0);
@@ -1755,7 +1755,7 @@ namespace TraderPad.ViewModel
             valueNL[0] = tranLong.Where(lt => lt.NetProfit < 0).Sum(lt => lt.NetProfit);
 
 
-            var openByShort = from tr in transactions where tr.OpenDirection.Equals("空") select tr;
+            var openByShort = from tr in transactions where tr.OpenDirection.Equals("Sell") select tr;
             var tranShort = openByShort as IList<Transaction> ?? openByShort.ToList();
             valueNP[1] = tranShort.Count();
             valueP[1] = tranShort.Count(lt => lt.NetProfit > 0);

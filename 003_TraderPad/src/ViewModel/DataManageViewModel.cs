@@ -1340,6 +1340,7 @@ namespace TraderPad.ViewModel
                                 else
                                 {
                                     MessageBox.Show(Application.Current.TryFindResource("InvalidNotebookMessage").ToString());
+                                    return;
                                 }
                             }
                         }

@@ -830,7 +830,7 @@ namespace TraderPad.ViewModel
                 CurrentNewTrade.CloseDate = NewCloseOrder.DateTime;
                 CurrentNewTrade.GrossProfit = ((decimal.Parse(_selectCloseOrderPrice) - NewOpenOrder.ExePrice) *
                                 ((Convert.ToDecimal(theSymbol.UnitValue) / Convert.ToDecimal(theSymbol.ChangeUnit))) *
-                                (Convert.ToDecimal(NewOpenOrder.Position)));
+                                (Convert.ToDecimal(NewOpenOrder.Position))) * (TradeOpenDirection.Equals("Buy") ? 1 : -1);
                 CurrentNewTrade.NetProfit = (CurrentNewTrade.GrossProfit) - NewOpenOrder.Fee;
 
                 CurrentNewTrade.Orders.Add(NewOpenOrder);
