@@ -2,7 +2,7 @@
  * The members that the other parts of this provider call and that none of them holds, joined to
  * their twins: the licence request is the byte-table provider's (it runs TraderPad's own check); the
  * signature check, the hidden names and the process calls are TraderPad's own provider's; the expiry
- * checker's fields and the kill timer are as in its twins;
+ * checker's fields are as in its twins and the kill timer is TraderPad's provider's;
  * and the RSA key's parameters are read and written as in TraderPad's provider's key.
  */
 using System;
@@ -74,21 +74,17 @@ namespace Licensing
         }
 
         /// <summary>
-        /// Ends the process once the expiry message has had its time on screen.
+        /// The kill timer is TraderPad's provider's: it ends the process once the expiry message has had its time on screen.
         /// </summary>
         private sealed class RecheckScheduler
         {
-            internal static Timer CheckTimer;
-
-            internal void RecheckLicense(object state)
+            internal static Timer CheckTimer
             {
-                CheckTimer.Dispose();
-                try
-                {
-                    eahCRPDVM(eIqmwoKeS(), 1);
-                }
-                catch { }
+                get { return TraderPadProvider.euVjTsCx3Z2vY7EMIG.eLsTQgJba; }
+                set { TraderPadProvider.euVjTsCx3Z2vY7EMIG.eLsTQgJba = value; }
             }
+
+            internal void RecheckLicense(object state) { new TraderPadProvider.euVjTsCx3Z2vY7EMIG().eJ4G3v2Rn(state); }
         }
 
         internal partial class XmlRsaKey

@@ -472,7 +472,7 @@ namespace ePB0TESIUyStulThXk
 			}
 		}
 
-		private sealed class euVjTsCx3Z2vY7EMIG
+		internal sealed class euVjTsCx3Z2vY7EMIG
 		{
 			internal static Timer eLsTQgJba;
 
