@@ -3,9 +3,9 @@ CREATE TABLE [AwardAchievment] ([AwardId] int NOT NULL, [AchievmentDateTime] dat
 CREATE TABLE [Currency] ([CultureName] nvarchar NOT NULL, [CurrencyID] INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE [DBInfo] ([Version] int, [Icon] blob, [ID] INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE [Emotion] ([Name] nvarchar, [Icon] blob, [Description] nvarchar, [EmotionID] INTEGER PRIMARY KEY AUTOINCREMENT);
-CREATE TABLE [Order] ([Ticker] nvarchar NOT NULL, [DateTime] datetime NOT NULL, [Position] real NOT NULL, [TransactionId] int NOT NULL, [OrderID] INTEGER PRIMARY KEY AUTOINCREMENT, [FillDateTime] datetime, [ExePrice] decimal(19,4) NOT NULL, [StopLossPrice] decimal(19,4), [TakeProfitPrice] decimal(19,4), [NoteId] int, [StrategyId] int, [Fee] decimal(19,4) NOT NULL, [EmotionId] int, [OverRiskRate] real, [RiskReturnRate] real, [Direction] nvarchar NOT NULL, [Rank] smallint NOT NULL);
+CREATE TABLE [Order] ([Ticker] nvarchar NOT NULL, [DateTime] datetime NOT NULL, [Position] real NOT NULL, [TransactionId] int NOT NULL REFERENCES [Transaction] ([TransactionID]) ON DELETE CASCADE, [OrderID] INTEGER PRIMARY KEY AUTOINCREMENT, [FillDateTime] datetime, [ExePrice] decimal(19,4) NOT NULL, [StopLossPrice] decimal(19,4), [TakeProfitPrice] decimal(19,4), [NoteId] int, [StrategyId] int, [Fee] decimal(19,4) NOT NULL, [EmotionId] int, [OverRiskRate] real, [RiskReturnRate] real, [Direction] nvarchar NOT NULL, [Rank] smallint NOT NULL);
 CREATE TABLE [Plan] ([LabelId] int, [Title] nvarchar, [Content] nvarchar, [DateTime] datetime NOT NULL, [TradePlanID] INTEGER PRIMARY KEY AUTOINCREMENT);
-CREATE TABLE [ImageLink] ([ImageId] int NOT NULL, [TransactionId] int, [OrderId] int, [PlanId] int, [StrategyId] int, [Id] INTEGER PRIMARY KEY AUTOINCREMENT);
+CREATE TABLE [ImageLink] ([ImageId] int NOT NULL REFERENCES [TPImage] ([ImageID]) ON DELETE CASCADE, [TransactionId] int REFERENCES [Transaction] ([TransactionID]) ON DELETE CASCADE, [OrderId] int, [PlanId] int, [StrategyId] int, [Id] INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE [Note] ([Content] nvarchar, [NoteID] INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE [TransactionState] ([Name] nvarchar, [Description] nvarchar, [TransactionStateID] INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE [TransactionType] ([Name] nvarchar, [Description] nvarchar, [TransactionTypeID] INTEGER PRIMARY KEY AUTOINCREMENT);
@@ -16,7 +16,7 @@ CREATE TABLE [SymbolType] ([Name] nvarchar NOT NULL, [SymbolTypeID] INTEGER PRIM
 CREATE TABLE [TPImage] ([Description] nvarchar, [ImageID] INTEGER PRIMARY KEY AUTOINCREMENT, [Img] blob, [AddDateTime] datetime);
 CREATE TABLE [TPLabel] ([Color] nvarchar, [Name] nvarchar, [LabelID] INTEGER PRIMARY KEY AUTOINCREMENT);
 CREATE TABLE [Tag] ([TagID] INTEGER PRIMARY KEY AUTOINCREMENT, [Text] nvarchar);
-CREATE TABLE [TagLink] ([TagId] int NOT NULL, [TransactionId] int, [Id] int NOT NULL, PRIMARY KEY ([TagId], [Id]));
+CREATE TABLE [TagLink] ([TagId] int NOT NULL REFERENCES [Tag] ([TagID]) ON DELETE CASCADE, [TransactionId] int REFERENCES [Transaction] ([TransactionID]) ON DELETE CASCADE, [Id] int NOT NULL, PRIMARY KEY ([TagId], [Id]));
 CREATE TABLE [Transaction] ([AccontId] int NOT NULL, [PlanId] int, [StateId] int NOT NULL, [TypeId] int NOT NULL, [SymbolId] int, [OpenDate] datetime NOT NULL, [CloseDate] datetime, [OpenDirection] nvarchar, [GrossProfit] decimal(19,4) NOT NULL, [NetProfit] decimal(19,4) NOT NULL, [NoteId] int, [Fee] decimal(19,4) NOT NULL, [EmotionId] int, [TransactionID] INTEGER PRIMARY KEY AUTOINCREMENT, [FormerBalance] decimal(19,4), [AfterBalance] decimal(19,4), [Rank] smallint NOT NULL);
 CREATE TABLE [Config] ([ID] int NOT NULL PRIMARY KEY, [Icon] blob, [CultureString] nvarchar(100));
 INSERT INTO [TransactionType] ([TransactionTypeID], [Name]) VALUES (1, 'Buy');

@@ -36,7 +36,8 @@ namespace System.Data.SqlServerCe
             set
             {
                 connectionString = value;
-                inner.ConnectionString = new SQLiteConnectionStringBuilder { DataSource = FileOf(value) }.ToString();
+                // SQL CE keeps the notebooks' foreign keys: so does SQLite here, with their ON DELETE CASCADE.
+                inner.ConnectionString = new SQLiteConnectionStringBuilder { DataSource = FileOf(value), ForeignKeys = true }.ToString();
             }
         }
 
@@ -46,6 +47,9 @@ namespace System.Data.SqlServerCe
             // SQL CE gives an int column as Int32: so do the notebooks' INTEGER keys here.
             inner.Flags |= SQLiteConnectionFlags.UseConnectionTypes;
             inner.AddTypeMapping("INTEGER", DbType.Int32, false);
+            // SQL CE matches text case-insensitively: so does CHARINDEX(search, target), which the EF SQL makes of Contains.
+            inner.BindFunction(new SQLiteFunctionAttribute("CHARINDEX", 2, FunctionType.Scalar), (SQLiteInvokeDelegate)((name, args) =>
+                args[0] is DBNull || args[1] is DBNull ? DBNull.Value : (object)(args[1].ToString().IndexOf(args[0].ToString(), StringComparison.OrdinalIgnoreCase) + 1)), null);
             // SQL CE's INFORMATION_SCHEMA.TABLES, which the notebook import check reads.
             using (var cmd = inner.CreateCommand())
             {

@@ -54,6 +54,8 @@ namespace TraderPad.Tests
                 trade.Symbol = new Symbol { Name = "EURUSD", ChangeUnit = 0.01d, UnitValue = 0.01d, TypeId = 1 };
                 trade.Orders.Add(new Order { Ticker = "EURUSD", DateTime = trade.OpenDate, Position = 1, ExePrice = 10.5m, Direction = "Buy" });
                 trade.Orders.Add(new Order { Ticker = "EURUSD", DateTime = trade.OpenDate, Position = 1, ExePrice = 12.5m, Direction = "Sell" });
+                trade.TagLink.Add(new TagLink { Tag = new Tag { Text = "Greedy" }, Id = 1 });
+                trade.ImageLink.Add(new ImageLink { Image = new TPImage { AddDateTime = trade.OpenDate } });
                 journal.Transaction.AddObject(trade);
                 journal.SaveChanges();
                 return trade.TransactionID;
@@ -87,6 +89,46 @@ namespace TraderPad.Tests
             }
             using (var journal = new JournalEntities(NotebookConnString(file)))
                 Assert.False(journal.Orders.Any(o => o.TransactionId == id));
+        }
+
+        // As Journal's and Express's delete: the trade alone is loaded; the notebook's foreign keys take its children.
+        [Fact]
+        public void DeletingATradeWithItsChildrenNotLoadedDeletesThemInTheFile()
+        {
+            string file = CopyOf("journalA.tpb");
+            int id = SaveTrade(file);
+            using (var journal = new JournalEntities(NotebookConnString(file)))
+            {
+                journal.DeleteObject(journal.Transaction.Single(t => t.TransactionID == id));
+                journal.SaveChanges();
+            }
+            using (var journal = new JournalEntities(NotebookConnString(file)))
+            {
+                Assert.False(journal.Orders.Any(o => o.TransactionId == id));
+                Assert.False(journal.TagLinks.Any(l => l.TransactionId == id));
+                Assert.False(journal.ImageLink.Any(l => l.TransactionId == id));
+            }
+        }
+
+        // As the image delete of a trade that shows the image, and a tag's delete: the links go with what they link.
+        [Fact]
+        public void DeletingAnImageOrATagDeletesItsLinks()
+        {
+            string file = CopyOf("journalA.tpb");
+            int id = SaveTrade(file);
+            using (var journal = new JournalEntities(NotebookConnString(file)))
+            {
+                var trade = journal.Transaction.Single(t => t.TransactionID == id);
+                journal.DeleteObject(trade.ImageLink.Single().Image);
+                journal.DeleteObject(trade.TagLink.Single().Tag);
+                journal.SaveChanges();
+                Assert.Empty(trade.ImageLink);
+            }
+            using (var journal = new JournalEntities(NotebookConnString(file)))
+            {
+                Assert.False(journal.ImageLink.Any());
+                Assert.False(journal.TagLinks.Any());
+            }
         }
 
         [Fact]
