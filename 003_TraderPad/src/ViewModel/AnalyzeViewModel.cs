@@ -610,8 +610,8 @@ namespace TraderPad.ViewModel
                     day = new DateTime(t.OpenDate.Year, t.OpenDate.Month, t.OpenDate.Day);
                     isFirst = false;
                     firstAccountValue += t.NetProfit;
-                    maxAccountValue = t.NetProfit;
-                    minAccountValue = t.NetProfit;
+                    maxAccountValue = firstAccountValue;
+                    minAccountValue = firstAccountValue;
                 }
 
                 if (t.OpenDate > day && t.OpenDate < day.AddDays(1))

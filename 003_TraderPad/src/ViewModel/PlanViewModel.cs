@@ -305,7 +305,9 @@ namespace TraderPad.ViewModel
             showEditPanel = false;
             journalEntities.Refresh(System.Data.Objects.RefreshMode.StoreWins,
                 journalEntities.Plan);
-            
+            // What was added and not saved is dropped, not accepted.
+            foreach (var added in journalEntities.ObjectStateManager.GetObjectStateEntries(EntityState.Added).Where(e => !e.IsRelationship).ToList())
+                journalEntities.Detach(added.Entity);
             journalEntities.AcceptAllChanges();
             GetTradePlans();
         }
