@@ -75,8 +75,10 @@ namespace TraderPad.Tests
             }
         }
 
+        // As Journal's and Express's delete: the orders are loaded (the model's cascade takes them), the links are not
+        // (the notebook's foreign keys take them).
         [Fact]
-        public void DeletingATradeWithItsOrdersLoadedDeletesTheOrders()
+        public void DeletingATradeDeletesItsOrdersAndLinksLoadedOrNot()
         {
             string file = CopyOf("journalA.tpb");
             int id = SaveTrade(file);
@@ -85,21 +87,6 @@ namespace TraderPad.Tests
                 var trade = journal.Transaction.Single(t => t.TransactionID == id);
                 Assert.Equal(2, trade.Orders.Count);
                 journal.DeleteObject(trade);
-                journal.SaveChanges();
-            }
-            using (var journal = new JournalEntities(NotebookConnString(file)))
-                Assert.False(journal.Orders.Any(o => o.TransactionId == id));
-        }
-
-        // As Journal's and Express's delete: the trade alone is loaded; the notebook's foreign keys take its children.
-        [Fact]
-        public void DeletingATradeWithItsChildrenNotLoadedDeletesThemInTheFile()
-        {
-            string file = CopyOf("journalA.tpb");
-            int id = SaveTrade(file);
-            using (var journal = new JournalEntities(NotebookConnString(file)))
-            {
-                journal.DeleteObject(journal.Transaction.Single(t => t.TransactionID == id));
                 journal.SaveChanges();
             }
             using (var journal = new JournalEntities(NotebookConnString(file)))
