@@ -74,7 +74,7 @@ namespace TraderPad
                         Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder + @"system.sdf" ); 
                 }
 
-                var connString = string.Format("Data Source={0};file mode = Read Only; Persist Security Info = False",
+                var connString = string.Format("Data Source={0};file mode = Read Write; Persist Security Info = False",
                     Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Settings.Default.DefaultDataFolder + @"system.sdf");
 
                 var oldSqlConnectionStringBuilder = new System.Data.SqlServerCe.SqlCeConnectionStringBuilder(connString);
@@ -90,7 +90,7 @@ namespace TraderPad
             }
             catch(Exception ex)
             {
-                MessageBox.Show( "当前系统数据库：" + ex.InnerException );
+                MessageBox.Show( "当前系统数据库：" + ex.Message );
             }
         }
 
@@ -148,7 +148,8 @@ namespace TraderPad
                         CurrentNotebookConnString = entityStringBuilder.ConnectionString;
 
                         // 更新系统数据库
-                        var defaultNotebook = systemEntities.Notebooks.Where( notebook => notebook.Path == Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder
+                        var defaultDataFolder = Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + Settings.Default.DefaultDataFolder;
+                        var defaultNotebook = systemEntities.Notebooks.Where( notebook => notebook.Path == defaultDataFolder
                             && notebook.Name == "journalA" ).FirstOrDefault();
                         if(defaultNotebook == null)
                         {
@@ -160,6 +161,11 @@ namespace TraderPad
                             systemEntities.Notebooks.AddObject( newDefaultNotebook );
                             systemEntities.SaveChanges();
                             Settings.Default.DefaultNoteBookId = newDefaultNotebook.NotebookID;
+                            Settings.Default.Save();
+                        }
+                        else
+                        {
+                            Settings.Default.DefaultNoteBookId = defaultNotebook.NotebookID;
                             Settings.Default.Save();
                         }
 

@@ -46,5 +46,15 @@ namespace TraderPad.Tests
 
             Assert.Equal(0, form.ValidPropertiesCount);
         }
+
+        // The plan list's wrapper over TraderPad's own Plan (the tests' linked Plan is another type): a new plan has no label.
+        [Fact]
+        public void APlanWithoutALabelReadsLabelIdZero()
+        {
+            object plan = System.Activator.CreateInstance(typeof(TraderPad.Model.TradePlan).Assembly.GetType("TraderPad.Model.Plan", true));
+            var tradePlan = (TraderPad.Model.TradePlan)System.Activator.CreateInstance(typeof(TraderPad.Model.TradePlan), plan);
+
+            Assert.Equal(0, tradePlan.LabelId);
+        }
     }
 }

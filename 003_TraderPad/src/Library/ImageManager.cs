@@ -23,6 +23,7 @@ namespace TraderPad.Library
                     catch (Exception ex)
                     {
                         MessageBox.Show((ex.InnerException ?? ex).ToString());
+                        throw;
                     }
 
                     return ms.ToArray();
@@ -31,8 +32,10 @@ namespace TraderPad.Library
             public static System.Drawing.Bitmap byteArrayToImage(byte[] bArray)
             {
                 using (var ms = new System.IO.MemoryStream(bArray))
+                using (var image = new System.Drawing.Bitmap(ms))
                 {
-                    var bitmap = new System.Drawing.Bitmap(ms);
+                    // a copy, which needs no stream: a bitmap read from one needs it open for its whole life
+                    var bitmap = new System.Drawing.Bitmap(image);
 
                     return bitmap;
                 }
@@ -52,8 +55,8 @@ namespace TraderPad.Library
             }
             public static byte[] BitmapSourceToByteArray(BitmapSource source)
             {
-                System.Drawing.Bitmap bmp = GetBitmapFromBitmapsource(source);
-                return imageToByteArray(bmp);
+                using (System.Drawing.Bitmap bmp = GetBitmapFromBitmapsource(source))
+                    return imageToByteArray(bmp);
             }
             public static ImageSource BitmapToImageSource(this System.Drawing.Bitmap bitmap)
             {
@@ -151,19 +154,24 @@ namespace TraderPad.Library
                     RenderTargetBitmap renderBitmap = new RenderTargetBitmap((int)size.Width, (int)size.Height, 96d, 96d, PixelFormats.Pbgra32);
                     renderBitmap.Render(surface);
 
-                    //Create a file stream for saving image
-                    using (FileStream outStream = new FileStream(path.LocalPath, FileMode.Create))
+                    try
                     {
-                        //Use png encoder for our data
-                        PngBitmapEncoder encoder = new PngBitmapEncoder();
-                        //push the rendered bitmap to it
-                        encoder.Frames.Add(BitmapFrame.Create(renderBitmap));
-                        //save the data to the stream
-                        encoder.Save(outStream);
+                        //Create a file stream for saving image
+                        using (FileStream outStream = new FileStream(path.LocalPath, FileMode.Create))
+                        {
+                            //Use png encoder for our data
+                            PngBitmapEncoder encoder = new PngBitmapEncoder();
+                            //push the rendered bitmap to it
+                            encoder.Frames.Add(BitmapFrame.Create(renderBitmap));
+                            //save the data to the stream
+                            encoder.Save(outStream);
+                        }
                     }
-
-                    //Restore previously saved layout
-                    surface.LayoutTransform = transform;
+                    finally
+                    {
+                        //Restore previously saved layout
+                        surface.LayoutTransform = transform;
+                    }
                 }
             }
 

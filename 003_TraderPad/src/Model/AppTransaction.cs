@@ -351,11 +351,17 @@ namespace TraderPad.Model
         {
             _transaction = transaction;
 
-            this._transaction.PropertyChanged += (s, e) => base.RaisePropertyChanged(e.PropertyName);
+            this._transaction.PropertyChanged += OnTransactionChanged;
+        }
+
+        private void OnTransactionChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.RaisePropertyChanged(e.PropertyName);
         }
 
         public override void Cleanup()
         {
+            this._transaction.PropertyChanged -= OnTransactionChanged;
             base.Cleanup();
         }
     }

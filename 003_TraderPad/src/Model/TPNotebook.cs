@@ -12,7 +12,7 @@ namespace TraderPad.Model
         {
             m_theNotebook = new Notebook { Name = "My Notebook"};
             TheNotebook.Path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-            TheNotebook.PropertyChanged += (s, e) => RaisePropertyChanged(e.PropertyName);
+            TheNotebook.PropertyChanged += OnNotebookChanged;
             TheNotebook.NotebookID = -1;
             m_notebookIcon = ImageManager.imageToByteArray(Properties.Resources.DefaultBookIcon);
             m_notebookCulture = Thread.CurrentThread.CurrentCulture;
@@ -25,9 +25,16 @@ namespace TraderPad.Model
             set
             {
                 if (m_theNotebook == value) {return;}
+                m_theNotebook.PropertyChanged -= OnNotebookChanged;
                 m_theNotebook = value;
+                m_theNotebook.PropertyChanged += OnNotebookChanged;
                 RaisePropertyChanged(TheNotebookPropertyName);
             }
+        }
+
+        private void OnNotebookChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            RaisePropertyChanged(e.PropertyName);
         }
 
         public byte[] NotebookIcon

@@ -16,7 +16,12 @@ namespace TraderPad.Model
         {
             _tradePlan = tradePlan;
 
-            this._tradePlan.PropertyChanged += (s, e) => base.RaisePropertyChanged(e.PropertyName);
+            this._tradePlan.PropertyChanged += OnTradePlanChanged;
+        }
+
+        private void OnTradePlanChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.RaisePropertyChanged(e.PropertyName);
         }
 
         /// <summary>
@@ -37,7 +42,9 @@ namespace TraderPad.Model
                     return;
                 }
 
+                _tradePlan.PropertyChanged -= OnTradePlanChanged;
                 _tradePlan = value;
+                _tradePlan.PropertyChanged += OnTradePlanChanged;
                 RaisePropertyChanged(TheTradePlanPropertyName);
             }
         }
@@ -83,7 +90,7 @@ namespace TraderPad.Model
         {
             get
             {
-                return _tradePlan.LabelId.Value;
+                return _tradePlan.LabelId.GetValueOrDefault();
             }
 
             set

@@ -64,9 +64,8 @@ namespace TraderPad.View {
 
     private void initMarkerCanvas(TPImage tpImage) {
       Bitmap bmp = ImageManager.byteArrayToImage(tpImage.Img);
-      BitmapSource bmpSource = Imaging.CreateBitmapSourceFromHBitmap(
-        bmp.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-        BitmapSizeOptions.FromWidthAndHeight(bmp.Width, bmp.Height));
+      BitmapSource bmpSource = (BitmapSource)bmp.BitmapToImageSource();
+      bmp.Dispose();
 
       // set window size
       CanvasBorder.Width = bmpSource.Width;

@@ -343,6 +343,8 @@ namespace TraderPad.ViewModel
                     result.Select(t => t.AccountValue).Max() * (decimal)1.1;
                 _chart001Min =
                     result.Select(t => t.AccountValue).Min() * (decimal)0.9;
+                RaisePropertyChanged(Chart001MaxPropertyName);
+                RaisePropertyChanged(Chart001MinPropertyName);
             }
 
             #region 帳戶變動明細
@@ -645,9 +647,9 @@ namespace TraderPad.ViewModel
 
             if (result.Count != 0)
             {
-                _chart002Max =
+                Chart002Max =
                     result.Select(t => t.AccountValue).Max() * (decimal)1.1;
-                _chart002Min =
+                Chart002Min =
                     result.Select(t => t.AccountValue).Min() * (decimal)0.9;
             }
 
@@ -901,7 +903,7 @@ namespace TraderPad.ViewModel
         private BindingList<Chart003DataItem> CreateChart003Data()
         {
             var result = new BindingList<Chart003DataItem>();
-            double chart003MaxRR = 0, chart003MinRR = 0, chart003AvgRR = 0, count = 0;
+            double chart003MaxRR = 0, chart003MinRR = 0, chart003AvgRR = 0, count = 0, rrCount = 0;
 
 
             var query = from t in journalEntities.Transaction
@@ -918,8 +920,9 @@ namespace TraderPad.ViewModel
                     {
                         result.Add(new Chart003DataItem { TradeNumber = i, RRValue = (double)order.RiskReturnRate });
                         chart003AvgRR += (double)order.RiskReturnRate;
+                        rrCount++;
 
-                        if (i == 0)
+                        if (rrCount == 1)
                         {
                             chart003MaxRR = (double)order.RiskReturnRate;
                             chart003MinRR = (double)order.RiskReturnRate;
@@ -945,10 +948,12 @@ namespace TraderPad.ViewModel
                 Chart003MinRRColor = Application.Current.TryFindResource("CTextMoney").ToString();
             if (chart003MinRR < 1)
                 Chart003MinRRColor = Application.Current.TryFindResource("CTextRed").ToString();
-            Chart003AvgRR = (chart003AvgRR / count).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-            if ((chart003AvgRR / count) > 1)
+            // the average of the rates, over the orders that have one
+            if (rrCount > 0) chart003AvgRR /= rrCount;
+            Chart003AvgRR = chart003AvgRR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            if (chart003AvgRR > 1)
                 Chart003AvgRRColor = Application.Current.TryFindResource("CTextMoney").ToString();
-            if ((chart003AvgRR / count) < 1)
+            if (chart003AvgRR < 1)
                 Chart003AvgRRColor = Application.Current.TryFindResource("CTextRed").ToString();
 
             return result;
@@ -1875,7 +1880,7 @@ namespace TraderPad.ViewModel
 
             //依照獲利及損失排序
             var transactionsP =
-                transactions.Where(tr => tr.NetProfit > 0).OrderBy(tr => tr.NetProfit);
+                transactions.Where(tr => tr.NetProfit > 0).OrderByDescending(tr => tr.NetProfit);
             var tranP = transactionsP.ToList();
 
             for (var i = 0; i < (((tranP.Count < data01Count)) ? tranP.Count : data01Count); i++)
@@ -1884,7 +1889,7 @@ namespace TraderPad.ViewModel
             }
 
             var transactionsN =
-                transactions.Where(tr => tr.NetProfit < 0).OrderByDescending(tr => tr.NetProfit);
+                transactions.Where(tr => tr.NetProfit < 0).OrderBy(tr => tr.NetProfit);
             var tranN = transactionsN.ToList();
 
             for (var i = 0; i < (((tranN.Count < data01Count)) ? tranN.Count : data01Count); i++)

@@ -18,10 +18,10 @@ namespace TraderPad.ViewModel
         {
             if (IsInDesignMode) { return; }
 
-            CheckUpdate = new RelayCommand(() =>
+            CheckUpdate = new RelayCommand(async () =>
                 {
                     IsBusy = true;
-                    CheckVersion();
+                    await System.Threading.Tasks.Task.Run(() => CheckVersion());
                     IsBusy = false;
                 }
             );
@@ -184,7 +184,7 @@ namespace TraderPad.ViewModel
 #if DEBUG
             return;
 #endif
-            string url = @"http://updates.example/data/configuration/version.config";
+            string url = @"https://updates.example/data/configuration/version.config";
             XmlDocument doc = new XmlDocument();
             try
             {

@@ -136,29 +136,36 @@ namespace TraderPad.ViewModel
             foreach (var notebook in systemEntities.Notebooks)
             {
                 var noteBookDir = notebook.Path + "\\" + notebook.Name + ".tpb";
-                var notebookConn =new SqlCeConnection();
-                notebookConn.ConnectionString = getNotebookConn(notebook);
-                notebookConn.Open();
-                var sqlComm = new SqlCeCommand(sqlCmd, notebookConn);
-                var sqlComm2 = new SqlCeCommand(sqlCmd2, notebookConn);
-                byte[] bookIcon;
-                if (DBNull.Value.Equals(sqlComm2.ExecuteScalar()))
+                if (!File.Exists(noteBookDir))
                 {
-                    bookIcon = ImageManager.imageToByteArray(Properties.Resources.DefaultBookIcon);
+                    _notebooks.Add(new TPNotebook { FileExisting = false, IsDefaultNotebook = notebook.NotebookID == Settings.Default.DefaultNoteBookId, TheNotebook = notebook });
+                    continue;
                 }
-                else
+                using (var notebookConn = new SqlCeConnection())
                 {
-                    bookIcon = (byte[])sqlComm2.ExecuteScalar();
+                    notebookConn.ConnectionString = getNotebookConn(notebook);
+                    notebookConn.Open();
+                    var sqlComm = new SqlCeCommand(sqlCmd, notebookConn);
+                    var sqlComm2 = new SqlCeCommand(sqlCmd2, notebookConn);
+                    byte[] bookIcon;
+                    if (DBNull.Value.Equals(sqlComm2.ExecuteScalar()))
+                    {
+                        bookIcon = ImageManager.imageToByteArray(Properties.Resources.DefaultBookIcon);
+                    }
+                    else
+                    {
+                        bookIcon = (byte[])sqlComm2.ExecuteScalar();
+                    }
+                    _notebooks.Add(new TPNotebook
+                                   {
+                                       NotebookCulture = new CultureInfo((String)sqlComm.ExecuteScalar()),
+                                       NotebookIcon = bookIcon,
+                                       FileExisting = File.Exists(noteBookDir),
+                                       IsDefaultNotebook = notebook.NotebookID == Settings.Default.DefaultNoteBookId,
+                                       TheNotebook = notebook
+                                   });
+                    notebookConn.Close();
                 }
-                _notebooks.Add(new TPNotebook
-                               {
-                                   NotebookCulture = new CultureInfo((String)sqlComm.ExecuteScalar()),
-                                   NotebookIcon = bookIcon,
-                                   FileExisting = File.Exists(noteBookDir),
-                                   IsDefaultNotebook = notebook.NotebookID == Settings.Default.DefaultNoteBookId,
-                                   TheNotebook = notebook
-                               });
-                notebookConn.Close();
             }
             RaisePropertyChanged("NotebookList");
         }
@@ -1359,11 +1366,15 @@ namespace TraderPad.ViewModel
                     string connString;
                     using (var md5Hash = MD5.Create())
                     {
+                        // No password entered: the notebook opens with the one it is registered with.
                         if (_selectNotebook.NotebookPWD.Trim().Length == 0)
                         {
-                            _selectNotebook.NotebookPWD = "DEFAULT_NOTEBOOK_PASSWORD";
+                            connString = string.Format("Data Source={0};Password={1}", noteBookDir, _selectNotebook.TheNotebook.Password);
                         }
-                        connString = string.Format("Data Source={0};Password={1}", noteBookDir, GetMd5Hash(md5Hash, _selectNotebook.NotebookPWD.Trim()));
+                        else
+                        {
+                            connString = string.Format("Data Source={0};Password={1}", noteBookDir, GetMd5Hash(md5Hash, _selectNotebook.NotebookPWD.Trim()));
+                        }
                     }
                     try
                     {
@@ -1504,6 +1515,7 @@ namespace TraderPad.ViewModel
             }
             catch (Exception ex)
             {
+                if (ex.InnerException == null) throw;
                 throw ex.InnerException;
             }
         }
@@ -1545,6 +1557,7 @@ namespace TraderPad.ViewModel
             }
             catch (Exception ex)
             {
+                if (ex.InnerException == null) throw;
                 throw ex.InnerException;
             }
         }
@@ -1586,6 +1599,7 @@ namespace TraderPad.ViewModel
             }
             catch (Exception ex)
             {
+                if (ex.InnerException == null) throw;
                 throw ex.InnerException;
             }
         }
@@ -1621,6 +1635,7 @@ namespace TraderPad.ViewModel
             }
             catch (Exception ex)
             {
+                if (ex.InnerException == null) throw;
                 throw ex.InnerException;
             }
         }

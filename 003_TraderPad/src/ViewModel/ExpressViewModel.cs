@@ -816,19 +816,20 @@ namespace TraderPad.ViewModel
             NewCloseOrder.DateTime = NewOpenOrder.DateTime;
             NewCloseOrder.FillDateTime = NewOpenOrder.DateTime;
 
-            //  with close order
+            //  with close order (the price may start with the dollar sign that its format allows)
+            decimal closePrice;
             if (!_selectCloseOrderPrice.Equals(string.Empty) &&
-                decimal.Parse(_selectCloseOrderPrice) > 0)
+                decimal.TryParse(_selectCloseOrderPrice.TrimStart('$'), out closePrice) && closePrice > 0)
             {
                 CurrentNewTrade.StateId = 2;
 
                 NewCloseOrder.DateTime = NewOpenOrder.DateTime;
                 NewCloseOrder.FillDateTime = NewOpenOrder.DateTime;
-                NewCloseOrder.ExePrice = decimal.Parse(_selectCloseOrderPrice);
+                NewCloseOrder.ExePrice = closePrice;
                 NewCloseOrder.Position = NewOpenOrder.Position;
 
                 CurrentNewTrade.CloseDate = NewCloseOrder.DateTime;
-                CurrentNewTrade.GrossProfit = ((decimal.Parse(_selectCloseOrderPrice) - NewOpenOrder.ExePrice) *
+                CurrentNewTrade.GrossProfit = ((closePrice - NewOpenOrder.ExePrice) *
                                 ((Convert.ToDecimal(theSymbol.UnitValue) / Convert.ToDecimal(theSymbol.ChangeUnit))) *
                                 (Convert.ToDecimal(NewOpenOrder.Position))) * (TradeOpenDirection.Equals("Buy") ? 1 : -1);
                 CurrentNewTrade.NetProfit = (CurrentNewTrade.GrossProfit) - NewOpenOrder.Fee;
@@ -841,6 +842,8 @@ namespace TraderPad.ViewModel
                 CurrentNewTrade.StateId = 1;
 
                 CurrentNewTrade.Orders.Add(NewOpenOrder);
+                // The unused close order went into the context with its emotion or strategy: it is not saved.
+                if (NewCloseOrder.EntityState != EntityState.Detached) journalEntities.Detach(NewCloseOrder);
             }
 
             //  SL/TP and RRR cal
@@ -964,7 +967,7 @@ namespace TraderPad.ViewModel
             }
             set
             {
-                if ((value == null) || (_todaySelectAppTransaction == value))
+                if (_todaySelectAppTransaction == value)
                 {
                     return;
                 }
@@ -1146,6 +1149,7 @@ namespace TraderPad.ViewModel
                         AddDateTime = DateTime.Now,
                         Img = ImageManager.imageToByteArray(img)
                     };
+                    img.Dispose();
 
                     visMarkerView.EditImage(tpImg);
                     visMarkerView.Show();

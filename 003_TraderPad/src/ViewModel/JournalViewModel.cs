@@ -381,6 +381,7 @@ namespace TraderPad.ViewModel
                         {
                             Bitmap image = (Bitmap)System.Drawing.Image.FromFile(openFileDialog.FileName);
                             TPImage tPImage = new TPImage { AddDateTime = DateTime.Now, Img = ImageManager.imageToByteArray(image) };
+                            image.Dispose();
                             markerView.EditImage(tPImage);
                             markerView.Show();
                         }
@@ -1165,11 +1166,11 @@ namespace TraderPad.ViewModel
                     break;
                 case -2:
                     query = new ObservableCollection<Transaction>(journalEntities.Transaction
-                        .Where(trans => trans.OpenDate >= JournalListFromDate && trans.OpenDate <= JournalListToDate && trans.TransactionType.TransactionTypeID == 1));
+                        .Where(trans => trans.OpenDate >= JournalListFromDate && trans.OpenDate <= JournalListToDate && trans.OpenDirection == "Buy"));
                     break;
                 case -3:
                     query = new ObservableCollection<Transaction>(journalEntities.Transaction
-                        .Where(trans => trans.OpenDate >= JournalListFromDate && trans.OpenDate <= JournalListToDate && trans.TransactionType.TransactionTypeID == 2));
+                        .Where(trans => trans.OpenDate >= JournalListFromDate && trans.OpenDate <= JournalListToDate && trans.OpenDirection == "Sell"));
                     break;
                 default:
                     query = new ObservableCollection<Transaction>(journalEntities.Transaction.SelectMany(trans => journalEntities.Tags,
@@ -1196,7 +1197,7 @@ namespace TraderPad.ViewModel
             if (SelectTagFilter == null) return;
 
             ObservableCollection<Transaction> query = new ObservableCollection<Transaction>(journalEntities.Transaction
-                    .SelectMany(trans => trans.Orders, (trans, orders) => new { trans, orders })
+                    .SelectMany(trans => trans.Orders.DefaultIfEmpty(), (trans, orders) => new { trans, orders })
                     .Where(e => e.trans.Symbol.Name.Contains(searchText) ||
                                 e.trans.Emotion.Name.Contains(searchText) ||
                                 e.trans.Emotion.Description.Contains(searchText) ||
@@ -1841,7 +1842,7 @@ namespace TraderPad.ViewModel
             {
                 if (value)
                 {
-                    if (_selectOrder.Direction.Equals("Buy"))
+                    if (_selectOrder.Direction == "Buy")
                     {
                         return;
                     }
@@ -1849,7 +1850,7 @@ namespace TraderPad.ViewModel
                 }
                 else
                 {
-                    if (_selectOrder.Direction.Equals("Sell"))
+                    if (_selectOrder.Direction == "Sell")
                     {
                         return;
                     }

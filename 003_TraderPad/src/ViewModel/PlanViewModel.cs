@@ -276,6 +276,7 @@ namespace TraderPad.ViewModel
             }
             catch (Exception ex)
             {
+                if (ex.InnerException == null) throw;
                 throw ex.InnerException;
             }
             showEditPanel = false;

@@ -595,7 +595,7 @@ namespace TraderPad.ViewModel
             if (totalNetProfit != 0)
             {
                 strMaximalDrawdown = originalDepositSum.ToString("F") + " / "
-                + (originalDepositSum / totalNetProfit).ToString("F") + " %";
+                + (originalDepositSum / totalNetProfit * 100).ToString("F") + " %";
             }
 
             /////////////////////////////////////////
