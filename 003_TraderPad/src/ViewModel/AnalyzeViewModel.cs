@@ -2222,6 +2222,11 @@ namespace TraderPad.ViewModel
                     ShowChart010 = Visibility.Visible;
                     RaisePropertyChanged(Chart010DataListPropertyName);
                     break;
+                case 10:
+                    HideAllChart();
+                    ShowChart011 = Visibility.Visible;
+                    RaisePropertyChanged(Chart011DataPropertyName);
+                    break;
             }
         }
 
@@ -2282,7 +2287,7 @@ namespace TraderPad.ViewModel
 
         private void HideAllChart()
         {
-            for (int i = 0; i < ChartCount; i++)
+            for (int i = 0; i <= ChartCount; i++)
             {
                 _chartVisibility[i] = Visibility.Collapsed;
                 RaisePropertyChanged("ShowChart" + string.Format("{0:000}", Convert.ToInt16(i + 1)));
