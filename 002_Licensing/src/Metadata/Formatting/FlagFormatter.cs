@@ -1,10 +1,10 @@
 /*
  * Gives one static method that passes six flags to the licence provider and returns its string.
  */
-using Metadata.Annotations;
+using System.Reflection;
 namespace Metadata.Formatting
 {
-    [Scope(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
+    [Obfuscation(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
     internal class FlagFormatter
     {
         public static string Describe(bool first, bool second, bool third, bool fourth, bool fifth, bool sixth)

@@ -3,10 +3,10 @@
  * subclasses.
  */
 using System;
-using Metadata.Annotations;
+using System.Reflection;
 namespace Metadata.Markers
 {
-    [Scope(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
+    [Obfuscation(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = false, Inherited = false)]
     internal sealed class MarkerAttribute : Attribute
     {
