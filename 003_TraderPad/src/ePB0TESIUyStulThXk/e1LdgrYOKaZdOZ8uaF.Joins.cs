@@ -1,11 +1,11 @@
 /*
  * The members that the other parts of this provider call and that none of them holds, joined to
  * their twins: the record type the checkers hold is LicenseRecord, the key list the messages use is
- * LicenseStrings, and the settings' names that the .3 parser and the checkers use are the .2 part's
- * numbered fields wherever the twins tie them (the ints in the parser's order: Number04 is the day
- * limit, Number07 the run limit). The validation routine fails closed: a licence is granted only
- * when the stored blob passes the signature check, and every failure shows LockForm with its
- * message.
+ * LicenseStrings, and the settings' names that the settings parser (Activation.cs) and the checkers
+ * use are LicenseRecord.cs's numbered fields wherever the twins tie them (the ints in the parser's
+ * order: Number04 is the day limit, Number07 the run limit). The validation routine fails closed: a
+ * licence is granted only when the stored blob passes the signature check, and every failure shows
+ * LockForm with its message.
  */
 using System;
 using System.Collections;
@@ -129,7 +129,7 @@ namespace ePB0TESIUyStulThXk
 
 		private sealed partial class eaRcMjl8dDA2GcYaOg
 		{
-			// The .3 parser's names that no caller ties to a numbered field of the .2 part.
+			// The settings parser's names that no caller ties to a numbered field of LicenseRecord.cs.
 			internal bool e8YJ4v11U, ermMvTgPC, eJGtPLSy4, ewIh4yxr7, eDlGovqbm, eCGSveUhV, eObuDyymk,
 				eJr4Bmfhv, eddOhBKy1, eLh7gIGYG, euyL6rM4V, eS2NNABcM, eahCRPDVM, eIqmwoKeS,
 				eEbYX5hIh, eTHE6Y1CY, e76DWGAmW, ebB1ev4PQ, elegOTDrg, ea9QQtBlc, et9RduKDk,
