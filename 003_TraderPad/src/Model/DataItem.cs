@@ -14,7 +14,7 @@ namespace TraderPad.Model
 {
     public class DataItem
     {
-        private string bf;
+        private string title;
 
         public DataItem ( string title )
         {
@@ -25,13 +25,13 @@ namespace TraderPad.Model
         {
             get
             {
-                return bf;
+                return title;
             }
 
             // Private, so only the constructor sets the title.
             private set
             {
-                bf = value;
+                title = value;
             }
         }
     }

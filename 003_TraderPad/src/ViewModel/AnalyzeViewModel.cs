@@ -1378,10 +1378,10 @@ namespace TraderPad.ViewModel
                         select t;
             var sortedHistoryQuery = new ObservableCollection<Transaction>(query.OrderBy(t => t.OpenDate));
 
-            var datiSource = new List<string>();
+            var dayNames = new List<string>();
             foreach (var value in System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DayNames)
             {
-                datiSource.Add(value);
+                dayNames.Add(value);
             }
 
             var data2 = new decimal[7];
@@ -1436,13 +1436,13 @@ namespace TraderPad.ViewModel
             }
 
             var chartData = new ChartData();
-            var series2 = new XYDataSeries { XValuesSource = datiSource, ValuesSource = data2 };
+            var series2 = new XYDataSeries { XValuesSource = dayNames, ValuesSource = data2 };
             series2.Label = Application.Current.TryFindResource("SPerWeekProfit").ToString();
-            var series3 = new XYDataSeries { XValuesSource = datiSource, ValuesSource = data3 };
+            var series3 = new XYDataSeries { XValuesSource = dayNames, ValuesSource = data3 };
             series3.Label = Application.Current.TryFindResource("SPerWeekLoss").ToString();
             chartData.Children.Add(series2);
             chartData.Children.Add(series3);
-            Chart005AxisXItemSource = datiSource;
+            Chart005AxisXItemSource = dayNames;
 
             return chartData;
         }
@@ -1591,7 +1591,7 @@ namespace TraderPad.ViewModel
 
         private ChartData CreateChart007Data()
         {
-            var stra = new ObservableCollection<Strategy>(journalEntities.Strategy.OrderBy(s => s.StrategyID));
+            var strategies = new ObservableCollection<Strategy>(journalEntities.Strategy.OrderBy(s => s.StrategyID));
             var query = new ObservableCollection<Transaction>(from t in journalEntities.Transaction
                                                               where t.OpenDate >= Chart007FromDate &&
                                                                 t.OpenDate <= Chart007ToDate && t.TypeId == 1 &&
@@ -1602,11 +1602,11 @@ namespace TraderPad.ViewModel
             var chartYValue = new Dictionary<int, decimal>();
             var chartXAxis = new List<int>();
 
-            var chart007AxisXItemSource = stra.Select(strategy => strategy.Name).ToList();
-            var strategyIndexes = stra.Select(strategy => strategy.StrategyID).ToList();
+            var chart007AxisXItemSource = strategies.Select(strategy => strategy.Name).ToList();
+            var strategyIndexes = strategies.Select(strategy => strategy.StrategyID).ToList();
 
 
-            for (var i = 0; i < stra.Count; i++)
+            for (var i = 0; i < strategies.Count; i++)
             {
                 chartXAxis.Add(i);
             }

@@ -182,10 +182,10 @@ namespace TraderPad.ViewModel
         {
             _tagList.Clear();
             var src = journalEntities.Tags.Select(tag => tag);
-            var creatMemes = new ObservableCollection<Tag>(src);
-            foreach (var memes in creatMemes)
+            var tags = new ObservableCollection<Tag>(src);
+            foreach (var tag in tags)
             {
-                _tagList.Add(memes);
+                _tagList.Add(tag);
             }
             RaisePropertyChanged("TagList");
         }
@@ -194,10 +194,10 @@ namespace TraderPad.ViewModel
         {
             _symbolList.Clear();
             var src = journalEntities.Symbol.Select(symbol => symbol);
-            var creatMemes = new ObservableCollection<Symbol>(src);
-            foreach (Symbol memes in creatMemes)
+            var symbols = new ObservableCollection<Symbol>(src);
+            foreach (Symbol symbol in symbols)
             {
-                _symbolList.Add(memes);
+                _symbolList.Add(symbol);
             }
             RaisePropertyChanged("SymbolList");
         }
@@ -206,10 +206,10 @@ namespace TraderPad.ViewModel
         {
             _strategyList.Clear();
             var src = journalEntities.Strategy.Select(strategy => strategy);
-            var creatMemes = new ObservableCollection<Strategy>(src);
-            foreach (Strategy memes in creatMemes)
+            var strategies = new ObservableCollection<Strategy>(src);
+            foreach (Strategy strategy in strategies)
             {
-                _strategyList.Add(memes);
+                _strategyList.Add(strategy);
             }
             RaisePropertyChanged("StrategyList");
         }
@@ -218,10 +218,10 @@ namespace TraderPad.ViewModel
         {
             _emotionList.Clear();
             var src = journalEntities.Emotion.Select(emotion => emotion);
-            var creatMemes = new ObservableCollection<Emotion>(src);
-            foreach (var memes in creatMemes)
+            var emotions = new ObservableCollection<Emotion>(src);
+            foreach (var emotion in emotions)
             {
-                _emotionList.Add(memes);
+                _emotionList.Add(emotion);
             }
             RaisePropertyChanged("EmotionList");
         }
@@ -230,12 +230,12 @@ namespace TraderPad.ViewModel
         {
             _tpImageList.Clear();
             journalEntities.Refresh(RefreshMode.StoreWins, journalEntities.TPImage);
-            var itoDate = _imageToDate.AddDays(1);
-            var src = journalEntities.TPImage.Where(tpi => tpi.AddDateTime >= ImageFromDate && tpi.AddDateTime <= itoDate);
-            var creatMemes = new ObservableCollection<TPImage>(src);
-            foreach (var memes in creatMemes)
+            var toDate = _imageToDate.AddDays(1);
+            var src = journalEntities.TPImage.Where(tpi => tpi.AddDateTime >= ImageFromDate && tpi.AddDateTime <= toDate);
+            var images = new ObservableCollection<TPImage>(src);
+            foreach (var image in images)
             {
-                _tpImageList.Add(memes);
+                _tpImageList.Add(image);
             }
             RaisePropertyChanged("TPImageList");
         }

@@ -988,7 +988,7 @@ namespace TraderPad.ViewModel
 
         private void onScreenCaputred(object sender, ScreenCaputredEventArgs e)
         {
-            _lastSize = new Size((double)e.Bmp.Width, (double)e.Bmp.Height);
+            _lastSize = new Size(e.Bmp.Width, e.Bmp.Height);
             WinMax();
             VisMarkerView visMarkerView = new VisMarkerView();
             visMarkerView.MarkerFinished += visMarkerView_MarkerFinished;

@@ -932,34 +932,34 @@ namespace TraderPad.ViewModel
             _tradeDayList.Clear();
             for (int i = 0; i < days; i++)
             {
-                var translist = new ObservableCollection<Transaction>(transList.Where(trans => trans.OpenDate.Day == (i + 1)));
+                var dayTransactions = new ObservableCollection<Transaction>(transList.Where(trans => trans.OpenDate.Day == (i + 1)));
 
-                int num = translist.Count();
+                int tradeCount = dayTransactions.Count();
 
-                System.Drawing.Image temp;
+                System.Drawing.Image emotionIcon;
 
-                if (num > 0)
+                if (tradeCount > 0)
                 {
-                    if (translist.First().Emotion != null && translist.First().Emotion.Icon != null)
+                    if (dayTransactions.First().Emotion != null && dayTransactions.First().Emotion.Icon != null)
                     {
-                        temp = ImageManager.byteArrayToImage(translist.First().Emotion.Icon);
+                        emotionIcon = ImageManager.byteArrayToImage(dayTransactions.First().Emotion.Icon);
                     }
                     else
                     {
-                        temp = new Bitmap(16, 16);
+                        emotionIcon = new Bitmap(16, 16);
                     }
                 }
                 else
                 {
-                    temp = new Bitmap(16, 16);
+                    emotionIcon = new Bitmap(16, 16);
                 }
 
-                decimal num2 = translist.Where(trans => trans.OpenDate.Day == (i + 1)).Select(trans => trans.NetProfit).Sum();
+                decimal netProfit = dayTransactions.Where(trans => trans.OpenDate.Day == (i + 1)).Select(trans => trans.NetProfit).Sum();
 
-                DateTime iueDate = new DateTime(CalendarDate.Year, CalendarDate.Month, i + 1);
+                DateTime tradeDate = new DateTime(CalendarDate.Year, CalendarDate.Month, i + 1);
 
                 string iWeekColor;
-                if (iueDate.DayOfWeek == DayOfWeek.Sunday || iueDate.DayOfWeek == DayOfWeek.Saturday)
+                if (tradeDate.DayOfWeek == DayOfWeek.Sunday || tradeDate.DayOfWeek == DayOfWeek.Saturday)
                 {
                     iWeekColor = "Red";
                 }
@@ -968,16 +968,16 @@ namespace TraderPad.ViewModel
                     iWeekColor = "Black";
                 }
 
-                string profitColor = num2 >= 0 ? "WhiteSmoke" : "Orange";
+                string profitColor = netProfit >= 0 ? "WhiteSmoke" : "Orange";
                 _tradeDayList.Add(new TradeDay
                 {
-                    TradeCount = num.ToString(CultureInfo.InvariantCulture),
-                    NetProfit = num2,
+                    TradeCount = tradeCount.ToString(CultureInfo.InvariantCulture),
+                    NetProfit = netProfit,
                     DayColor = iWeekColor,
-                    EmotionIcon = temp,
+                    EmotionIcon = emotionIcon,
                     ProfitColor = profitColor,
                     TradeDayOfMonth = (i + 1).ToString(CultureInfo.InvariantCulture),
-                    TradesDate = iueDate
+                    TradesDate = tradeDate
                 });
             }
         }
@@ -2218,12 +2218,12 @@ namespace TraderPad.ViewModel
             if (iTransaction.TheTransaction.Symbol == null) return;
             #endregion
 
-            Symbol iSybol = iTransaction.TheTransaction.Symbol;
+            Symbol iSymbol = iTransaction.TheTransaction.Symbol;
             double boughtQty = 0.0;
             decimal boughtValue = 0.0m;
             decimal boughtAvg = 0.0m;
             double soldQty = 0.0;
-            decimal soidtgValue = 0.0m;
+            decimal soldValue = 0.0m;
             decimal soldAvg = 0.0m;
             decimal grossProfit = 0.0m;
             decimal feesPaid = 0.0m;
@@ -2254,7 +2254,7 @@ namespace TraderPad.ViewModel
                 {
                     if (profitRe != 0 && profitRe != null)
                     {
-                        query.ElementAt(0).RiskReturnRate = (double)Math.Abs((float)((stopRe / profitRe).Value));
+                        query.ElementAt(0).RiskReturnRate = Math.Abs((float)((stopRe / profitRe).Value));
                         double? d = query.ElementAt(0).RiskReturnRate;
                         if (d != null)
                             iTransaction.RiskReturnRate = (float)d.Value;
@@ -2274,13 +2274,13 @@ namespace TraderPad.ViewModel
                 else
                 {
                     soldQty += iOrder.Position;
-                    soidtgValue += iOrder.ExePrice * (decimal)iOrder.Position;
+                    soldValue += iOrder.ExePrice * (decimal)iOrder.Position;
                     closeFeesPaid += iOrder.Fee;
                 }
                 boughtAvg = boughtValue / (decimal)boughtQty;
                 if (soldQty > 0)
                 {
-                    soldAvg = soidtgValue / (decimal)soldQty;
+                    soldAvg = soldValue / (decimal)soldQty;
                 }
             }
             //净仓时费用统计
@@ -2288,8 +2288,8 @@ namespace TraderPad.ViewModel
             //平仓时毛利润
             if (soldQty > 0 && boughtQty > 0)
             {
-                grossProfit = iTransaction.TheTransaction.OpenDirection.Equals("Buy") ? Math.Round(((soldAvg - boughtAvg) / (decimal)iSybol.ChangeUnit) * (decimal)iSybol.UnitValue * (decimal)soldQty, 4) :
-                    Math.Round(((boughtAvg - soldAvg) / (decimal)iSybol.ChangeUnit) * (decimal)iSybol.UnitValue * (decimal)soldQty, 4);
+                grossProfit = iTransaction.TheTransaction.OpenDirection.Equals("Buy") ? Math.Round(((soldAvg - boughtAvg) / (decimal)iSymbol.ChangeUnit) * (decimal)iSymbol.UnitValue * (decimal)soldQty, 4) :
+                    Math.Round(((boughtAvg - soldAvg) / (decimal)iSymbol.ChangeUnit) * (decimal)iSymbol.UnitValue * (decimal)soldQty, 4);
                 netProfit = grossProfit - totalFees;
 
             }

@@ -661,12 +661,12 @@ namespace TraderPad.ViewModel
                     strMaxConsecutiveProfit = max.ProfitSum.ToString("F") + "(" + max.TradeCount.ToString() + "笔)";
 
                     //平均连续盈利次数
-                    decimal sumworsesum = list.Where(t => t.ProfitSum > 0).Select(t=>t.ProfitSum).Sum();
-                    int countwotsecounw = list.Where(t => t.ProfitSum > 0).Count();
+                    decimal streakSum = list.Where(t => t.ProfitSum > 0).Select(t=>t.ProfitSum).Sum();
+                    int streakCount = list.Where(t => t.ProfitSum > 0).Count();
 
-                    if (countwotsecounw != 0)
+                    if (streakCount != 0)
                     {
-                        strAverageConsecutiveWins = (sumworsesum / countwotsecounw).ToString("F");
+                        strAverageConsecutiveWins = (streakSum / streakCount).ToString("F");
 
                     }
                 }
@@ -682,12 +682,12 @@ namespace TraderPad.ViewModel
                     strMaxConsecutiveLoss = max.ProfitSum.ToString("F") + " (" + max.TradeCount.ToString() + "笔)";
 
                     //平均连续亏损次数
-                    decimal sumworsesum = list.Where(t => t.ProfitSum < 0).Select(t => t.ProfitSum).Sum();
-                    int countwotsecounw = list.Where(t => t.ProfitSum < 0).Count();
+                    decimal streakSum = list.Where(t => t.ProfitSum < 0).Select(t => t.ProfitSum).Sum();
+                    int streakCount = list.Where(t => t.ProfitSum < 0).Count();
 
-                    if (countwotsecounw != 0)
+                    if (streakCount != 0)
                     {
-                        strAverageConsecutiveLosses = (sumworsesum / countwotsecounw).ToString("F");
+                        strAverageConsecutiveLosses = (streakSum / streakCount).ToString("F");
                     }
                 }
             }
