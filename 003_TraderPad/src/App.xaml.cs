@@ -46,7 +46,7 @@ namespace TraderPad
                 {
                     var accounts = journalDataBaseEntities.Account
                         .Include("Currency")
-                        .Select( currency => currency
+                        .Select( account => account
                             )
                         .ToList();
                     if(accounts.Count > 0 && accounts[0].Currency.CultureName != null)

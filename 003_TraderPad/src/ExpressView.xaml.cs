@@ -44,7 +44,7 @@ namespace TraderPad
                 Top = location.Top;
             }
             MouseMove += Window_MouseMove;
-            Closing += MainWindow_Closing;
+            Closing += ExpressView_Closing;
             journalEntities = new JournalEntities(App.CurrentNotebookConnString);
             autoUpdate = new Sparkle(Properties.Settings.Default.AppcastUrl);
             autoUpdate.updateDetected += autoUpdate_updateDetected;
@@ -221,7 +221,7 @@ namespace TraderPad
         private JournalEntities journalEntities;
         #endregion
 
-        private static void MainWindow_Closing(object s, System.ComponentModel.CancelEventArgs e)
+        private static void ExpressView_Closing(object s, System.ComponentModel.CancelEventArgs e)
         {
             ViewModelLocator.Cleanup();
         }

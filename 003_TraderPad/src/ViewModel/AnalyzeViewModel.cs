@@ -1867,10 +1867,9 @@ namespace TraderPad.ViewModel
 
         private ChartData CreateChart009Data()
         {
-            const int data01Count = ChartData09Count;
             var result = new ChartData();
-            var valueProfit = new decimal[data01Count];
-            var valuesLoss = new decimal[data01Count];
+            var valueProfit = new decimal[ChartData09Count];
+            var valuesLoss = new decimal[ChartData09Count];
 
             var transactions = new ObservableCollection<Transaction>(
                 from t in journalEntities.Transaction
@@ -1883,7 +1882,7 @@ namespace TraderPad.ViewModel
                 transactions.Where(tr => tr.NetProfit > 0).OrderByDescending(tr => tr.NetProfit);
             var tranP = transactionsP.ToList();
 
-            for (var i = 0; i < (((tranP.Count < data01Count)) ? tranP.Count : data01Count); i++)
+            for (var i = 0; i < (((tranP.Count < ChartData09Count)) ? tranP.Count : ChartData09Count); i++)
             {
                 valueProfit[i] = tranP[i].NetProfit;
             }
@@ -1892,7 +1891,7 @@ namespace TraderPad.ViewModel
                 transactions.Where(tr => tr.NetProfit < 0).OrderBy(tr => tr.NetProfit);
             var tranN = transactionsN.ToList();
 
-            for (var i = 0; i < (((tranN.Count < data01Count)) ? tranN.Count : data01Count); i++)
+            for (var i = 0; i < (((tranN.Count < ChartData09Count)) ? tranN.Count : ChartData09Count); i++)
             {
                 valuesLoss[i] = Math.Abs(tranN[i].NetProfit);
             }
@@ -1952,7 +1951,7 @@ namespace TraderPad.ViewModel
         }
 
         private List<ConPerformace> _chart010DataList;
-        public List<ConPerformace> Chart010DataList { get { return CreatChart010Data(); } set
+        public List<ConPerformace> Chart010DataList { get { return CreateChart010Data(); } set
             {
                 if (_chart010DataList == value)
                 {
@@ -1963,7 +1962,7 @@ namespace TraderPad.ViewModel
                 RaisePropertyChanged(Chart010DataListPropertyName);
             }
         }
-        private List<ConPerformace> CreatChart010Data()
+        private List<ConPerformace> CreateChart010Data()
         {
             #region 依照連續連勝、連敗作圖
             const int cd10DataCount = ChartCount;
@@ -2089,7 +2088,7 @@ namespace TraderPad.ViewModel
         public ChartData Chart011Data
         {
             get { 
-                return CreatChart011Data(); 
+                return CreateChart011Data(); 
             }
             set
             {
@@ -2103,7 +2102,7 @@ namespace TraderPad.ViewModel
             }
         }
 
-        private ChartData CreatChart011Data() 
+        private ChartData CreateChart011Data() 
         {
             var result = new ChartData();
             var transactions = from t in journalEntities.Transaction

@@ -26,7 +26,7 @@ namespace TraderPad.ViewModel
     public class ExpressViewModel : ValidationViewModelBase
     {
         #region var & const
-        const int TPimageDefaultDayGap = 30;
+        const int CaptureDelayMilliseconds = 30;
 
         ScreenCaputre _screenCaputre;
 
@@ -1130,7 +1130,7 @@ namespace TraderPad.ViewModel
                 _screenCaputre.ScreenCaputred += onScreenCaputred;
                 _screenCaputre.ScreenCaputreCancelled += onScreenCaputreCancelled;
             }
-            _screenCaputre.StartCaputre(TPimageDefaultDayGap, _lastSize);
+            _screenCaputre.StartCaputre(CaptureDelayMilliseconds, _lastSize);
         }
 
         void ImportImageClick()
